@@ -1,0 +1,74 @@
+using Google.Protobuf;
+using System.Diagnostics;
+namespace Protocol
+{
+	#region Messages
+	/// <summary>
+	/// Request to buy diamonds. It is laid out like the gold request, with ItemCount under tag 8.
+	/// </summary>
+	public sealed class MG_CG_REQ_BUY_DIAMOND : IMessage
+	{
+		private static readonly MessageParser<MG_CG_REQ_BUY_DIAMOND> _parser = new MessageParser<MG_CG_REQ_BUY_DIAMOND>(() => new MG_CG_REQ_BUY_DIAMOND());
+		[DebuggerNonUserCode]
+		public static MessageParser<MG_CG_REQ_BUY_DIAMOND> Parser
+		{
+			get
+			{
+				return MG_CG_REQ_BUY_DIAMOND._parser;
+			}
+		}
+		public const int ItemCountFieldNumber = 1;
+		private int itemCount_;
+		[DebuggerNonUserCode]
+		public int ItemCount
+		{
+			get
+			{
+				return this.itemCount_;
+			}
+			set
+			{
+				this.itemCount_ = value;
+			}
+		}
+		[DebuggerNonUserCode]
+		public void WriteTo(CodedOutputStream output)
+		{
+			// A zero count is omitted, so the receiver reads 0 either way.
+			if (this.ItemCount != 0)
+			{
+				output.WriteRawTag(8);
+				output.WriteInt32(this.ItemCount);
+			}
+		}
+		[DebuggerNonUserCode]
+		public int CalculateSize()
+		{
+			int num = 0;
+			if (this.ItemCount != 0)
+			{
+				num += 1 + CodedOutputStream.ComputeInt32Size(this.ItemCount);
+			}
+			return num;
+		}
+		[DebuggerNonUserCode]
+		public void MergeFrom(CodedInputStream input)
+		{
+			uint num;
+			while ((num = input.ReadTag()) != 0u)
+			{
+				uint num2 = num;
+				if (num2 != 8u)
+				{
+					// Any tag other than 8 is skipped and not kept.
+					input.SkipLastField();
+				}
+				else
+				{
+					this.ItemCount = input.ReadInt32();
+				}
+			}
+		}
+	}
+	#endregion
+}
