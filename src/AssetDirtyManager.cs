@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DataTable_New;
 
 //资源提示管理类
 public class AssetDirtyManager

@@ -1,4 +1,3 @@
-using ProtoBuf;
 using Common;
 using System;
 using System.Collections.Generic;

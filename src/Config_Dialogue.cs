@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Common;
-using CustomDataType;
 
 /// <summary>
 /// Static table of dialogue groups keyed by group ID. Each entry's second field holds either one

@@ -1,4 +1,3 @@
-using strange.extensions.mediation.impl;
 using System.Collections.Generic;
 using UnityEngine;
 using Debug = UnityEngine.Debug;

@@ -1,5 +1,4 @@
 using System;
-using Common.Debug;
 using System.Security.Cryptography;
 using System.Collections.Generic;
 [System.Serializable]

@@ -1,4 +1,3 @@
-using Common.Singleton;
 using Common;
 using System.Collections.Generic;
 

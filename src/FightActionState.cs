@@ -34,7 +34,7 @@ public class FightActionState : FightBaseState
 
             if (true != kRoleItem.m_bHomeFiled) continue;
 
-            if (kRoleItem.ResultState != FIGHT_RESULT_STATE.Invalid) continue;
+            if (kRoleItem.ResultState != FIGHT_RESULT_STATE.None) continue;
 
             // The dictionary indexer throws on a missing opponent before the null check is
             // reached.

@@ -7,7 +7,6 @@ using DG.Tweening;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Options;
 using Spine.Unity;
-using Spine.Unity.MeshGeneration;
 using UnityEngine;
 using UnityEngine.UI;
 using Debug = UnityEngine.Debug;

@@ -1,5 +1,4 @@
 using Common;
-using ET;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -4,24 +4,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using Common;
-using BehaviorDesigner.Runtime.Tasks.Unity.UnityGameObject;
-using DarkTonic.MasterAudio;
 using DG.Tweening;
-using MyLitJson;
-using ThirdParty;
 using UnityEngine;
-using UnityEngine.Audio;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine.Video;
-using BehaviorDesigner.Runtime;
-using BehaviorDesigner.Runtime.Tasks;
-using Framework;
-using Main;
-using Party;
-using Tab;
 
 public class FightHelper
 {

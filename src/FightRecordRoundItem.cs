@@ -1,10 +1,8 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using GameData;
 using DG.Tweening;
 using Common;
-using GameLogic;
 
 /// <summary>
 /// 战报单回合

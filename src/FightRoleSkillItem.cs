@@ -1,6 +1,4 @@
 using Common;
-using Config;
-using Fight;
 using Protocol;
 using System;
 using System.Collections.Generic;
@@ -844,11 +842,11 @@ public class FightRoleSkillItem : FightShopSkillItem
             List<FightRoleSkillItem> kRoleSkillTargetList;
             // 选择一个或以上目标 并添加至列表中
             SelectTargetActionTypeRoleSkillItemList(kTargetType, kObject.iTargetMaxCount, kAcitonRoleSkillPoint
-                    , kObject.iTargetCamp == (int)SKILL_TARGET_CAMP.Enemy ? kAttackRoleItem : kDefenseRoleItem
+                    , kObject.iTargetCamp == (int)SKILL_TARGET_CAMP.Attack ? kAttackRoleItem : kDefenseRoleItem
                     , kRandom, out kRoleSkillTargetList);
 
             // 对目标进行攻击
-            var isEffect = SkillAttackSelectedSkillList(kObject.iTargetCamp == (int)SKILL_TARGET_CAMP.Enemy ? kAttackRoleItem : kDefenseRoleItem
+            var isEffect = SkillAttackSelectedSkillList(kObject.iTargetCamp == (int)SKILL_TARGET_CAMP.Attack ? kAttackRoleItem : kDefenseRoleItem
                     , kObject, kRoleSkillTargetList, iTick, kRandom);
 
             // 对目标附加效果
@@ -911,11 +909,11 @@ public class FightRoleSkillItem : FightShopSkillItem
                         List<FightRoleSkillItem> kRoleSkillTargetList;
                         // 选择一个或以上目标 
                         SelectTargetActionTypeRoleSkillItemList(kTargetType, kObject.iTargetMaxCount, kAcitonRoleSkillPoint
-                                , kObject.iTargetCamp == (int)SKILL_TARGET_CAMP.Enemy ? kAttackRoleItem : kDefenseRoleItem
+                                , kObject.iTargetCamp == (int)SKILL_TARGET_CAMP.Attack ? kAttackRoleItem : kDefenseRoleItem
                                 , kRandom, out kRoleSkillTargetList);
 
                         // 对目标进行攻击
-                        var isEffect = SkillAttackSelectedSkillList(kObject.iTargetCamp == (int)SKILL_TARGET_CAMP.Enemy ? kAttackRoleItem : kDefenseRoleItem
+                        var isEffect = SkillAttackSelectedSkillList(kObject.iTargetCamp == (int)SKILL_TARGET_CAMP.Attack ? kAttackRoleItem : kDefenseRoleItem
                                 , kObject, kRoleSkillTargetList, iTick, kRandom);
 
                         // 对目标附加效果
@@ -1047,12 +1045,12 @@ public class FightRoleSkillItem : FightShopSkillItem
                                     continue;
                                 }
                                 SelectTargetActionTypeRoleSkillItemList(kTargetType, kObject.iTargetMaxCount
-                                         , kObject.iTargetCamp == (int)SKILL_TARGET_CAMP.Enemy ? kAcitonRoleSkillPoint : kSkillPoint
-                                         , kObject.iTargetCamp == (int)SKILL_TARGET_CAMP.Enemy ? kAttackRoleItem : kDefenseRoleItem
+                                         , kObject.iTargetCamp == (int)SKILL_TARGET_CAMP.Attack ? kAcitonRoleSkillPoint : kSkillPoint
+                                         , kObject.iTargetCamp == (int)SKILL_TARGET_CAMP.Attack ? kAttackRoleItem : kDefenseRoleItem
                                          , kRandom, out kRoleSkillTargetList);
 
                                 // 对目标进行攻击
-                                var isEffect = SkillAttackSelectedSkillList(kObject.iTargetCamp == (int)SKILL_TARGET_CAMP.Enemy ? kAttackRoleItem : kDefenseRoleItem
+                                var isEffect = SkillAttackSelectedSkillList(kObject.iTargetCamp == (int)SKILL_TARGET_CAMP.Attack ? kAttackRoleItem : kDefenseRoleItem
                                   , kObject, kRoleSkillTargetList, iTick, kRandom);
                                 // 对目标附加效果
                                 isEffect |= FightHelper.AppendEffectSelectedSkillList(kAttackRoleItem, kDefenseRoleItem

@@ -1,4 +1,3 @@
-using Base;
 using UnityEngine;
 
 public static class GameManager_Event

@@ -1,5 +1,6 @@
 using Common;
 using AutoGen;
+using Google.Protobuf;
 
 /// <summary>
 /// Catch-up state after a reconnect: replays the server's stored fight messages one per frame until
@@ -101,12 +102,12 @@ public class GameStateFightLoading : GameStateBase
     {
         NetManager.Instance.Update(unscaledDeltaTime);
 
-        Common.UserManager.Instance.Update(unscaledDeltaTime);
+        UserManager.Instance.Update(unscaledDeltaTime);
 
-        Common.AudioManager.Instance.Update(unscaledDeltaTime);
-        Common.UIManager.Instance.Update(unscaledDeltaTime);
-        Common.EffectManager.Instance.Update(unscaledDeltaTime);
-        Common.LogTipsManager.Instance.Update(unscaledDeltaTime);
+        AudioManager.Instance.Update(unscaledDeltaTime);
+        UIManager.Instance.Update(unscaledDeltaTime);
+        EffectManager.Instance.Update(unscaledDeltaTime);
+        LogTipsManager.Instance.Update(unscaledDeltaTime);
 
         FightManager.Instance.Update(unscaledDeltaTime, unscaledDeltaTime);
 

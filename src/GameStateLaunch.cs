@@ -38,7 +38,7 @@ public class GameStateLaunch : GameStateBase
                 //////////////////////////////////////
                 // 提示需要更新版本
 
-                EventLib.Broadcast(Launch_Event.CheckVersion, "需手动更新版本");
+                EventLib.Broadcast(UpdateManager_Events.CheckVersion, "需手动更新版本");
 
 
             }
@@ -85,7 +85,7 @@ public class GameStateLaunch : GameStateBase
     {
         m_kUILaunch.UpdateVersion();
 
-        EventLib.Broadcast(Launch_Event.CheckVersion, "加载资源中");
+        EventLib.Broadcast(UpdateManager_Events.CheckVersion, "加载资源中");
 
         // The manifest bundle must be loaded before other bundles so their dependencies can be
         // resolved.
@@ -93,7 +93,7 @@ public class GameStateLaunch : GameStateBase
         BundleManager.AssetBundleManifestObject = (UnityEngine.AssetBundleManifest)BundleManager.Instance.LoadAsset("StreamingAssets", "AssetBundleManifest");
         await BundleManager.Instance.LoadBunleAsync("uiprefab");
 
-        EventLib.Broadcast(Launch_Event.LoadBundleFinished, $"资源加载完成...");
+        EventLib.Broadcast(UpdateManager_Events.LoadBundleFinished, $"资源加载完成...");
 
         LoggerLib.Info($"资源加载完成...");
     }

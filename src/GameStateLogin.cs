@@ -1,6 +1,5 @@
 using Common;
 
-using Design.UI.Action;
 
 public class GameStateLogin : GameStateBase
 {

@@ -20,14 +20,14 @@ public class GameStateMain : GameStateBase
     public override void Update(float unscaledDeltaTime)
     {
         NetManager.Instance.Update(unscaledDeltaTime);
-        Common.UserManager.Instance.Update(unscaledDeltaTime);
+        UserManager.Instance.Update(unscaledDeltaTime);
         AchievementManager.Instance.Update(unscaledDeltaTime);
         AssetDirtyManager.Instance.Update(unscaledDeltaTime);
 
-        Common.AudioManager.Instance.Update(unscaledDeltaTime);
-        Common.UIManager.Instance.Update(unscaledDeltaTime);
-        Common.EffectManager.Instance.Update(unscaledDeltaTime);
-        Common.LogTipsManager.Instance.Update(unscaledDeltaTime);
+        AudioManager.Instance.Update(unscaledDeltaTime);
+        UIManager.Instance.Update(unscaledDeltaTime);
+        EffectManager.Instance.Update(unscaledDeltaTime);
+        LogTipsManager.Instance.Update(unscaledDeltaTime);
 
         Common.TimerManager.Instance.Update(unscaledDeltaTime);
 

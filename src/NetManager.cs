@@ -1,4 +1,3 @@
-using Base;
 using System;
 using System.Net;
 using System.Xml;
@@ -292,7 +291,7 @@ public class NetManager
             UtilsLib.InvokeDelay(() =>
             {
                 m_iReqHeartBeatTime = TimerManager.Instance.Tick;
-            }, null);
+            }, (YieldInstruction)null);
         }
     }
     private void CheckNetWorkSignal()

@@ -1,6 +1,7 @@
 using System;
 using Common;
 using UnityEngine;
+using Random = System.Random;
 
 /// <summary>
 /// A timed skill effect on a role. Effects of the same real type share one slot in the role's

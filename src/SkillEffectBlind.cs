@@ -1,6 +1,7 @@
 using System;
 using Common;
 using UnityEngine;
+using Random = System.Random;
 
 /// <summary>
 /// Blind is stacked by a layer count, not by the influence max.
@@ -28,12 +29,12 @@ public class SkillEffectBlind : SkillEffectBase
 
         //目标当前技能强制打断
         var bInterruptFireSkill = false;
-        // Cancels any special skill still chanting on the target.
+        // Cancels any passive skill still chanting on the target.
         for (var i = 0; i < kRoleSkillItem.m_kSkillActionItemList.Count; i++)
         {
             var kObject = kRoleSkillItem.m_kSkillActionItemList[i];
             if (null == kObject) continue;
-            if (kObject.m_kObject.iSkillReleaseType != (int) SKILL_RELEASE_TYPE.Special) continue;
+            if (kObject.m_kObject.iSkillReleaseType != (int) SKILL_RELEASE_TYPE.Passive) continue;
             if (kObject.m_bIsChant != true) continue;
             kObject.m_bIsChant = false;
             bInterruptFireSkill = true;

@@ -1,6 +1,7 @@
 using System;
 using Common;
 using UnityEngine;
+using Random = System.Random;
 
 /// <summary>
 /// Removes active effects whose type falls in [min, max) from the target.

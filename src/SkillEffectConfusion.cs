@@ -1,6 +1,7 @@
 using System;
 using Common;
 using UnityEngine;
+using Random = System.Random;
 
 /// <summary>
 /// Confusion is stacked by a layer count, like blind.

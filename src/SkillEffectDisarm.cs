@@ -12,7 +12,7 @@ public class SkillEffectDisarm : SkillEffectBase
     }
 
     /// <summary>
-    /// Disarm stops chants only for CHANTING-type skill actions. The m_bValid guard keeps one
+    /// Disarm stops chants only for Pursuit-type skill actions. The m_bValid guard keeps one
     /// instance from adding more than one layer.
     /// </summary>
     public override void ValidEffect(FightRoleSkillItem kRoleSkillItem, long iAttackLogicID, int iCurrentTick, Random kRandom)
@@ -41,7 +41,7 @@ public class SkillEffectDisarm : SkillEffectBase
                 continue;
             }
 
-            if (kItem.m_kObject.iSkillReleaseType != (int)SKILL_RELEASE_TYPE.CHANTING ||
+            if (kItem.m_kObject.iSkillReleaseType != (int)SKILL_RELEASE_TYPE.Pursuit ||
                 !kItem.m_bIsChant)
             {
                 continue;

@@ -12,7 +12,7 @@ public class SkillEffectShackles : SkillEffectBase
     }
 
     /// <summary>
-    /// Shackles, like disarm, interrupt only CHANTING-type actions that are currently chanting.
+    /// Shackles, like disarm, interrupt only Pursuit-type actions that are currently chanting.
     /// </summary>
     public override void ValidEffect(FightRoleSkillItem kRoleSkillItem, long iAttackLogicID, int iCurrentTick, Random kRandom)
     {
@@ -39,7 +39,7 @@ public class SkillEffectShackles : SkillEffectBase
                 continue;
             }
 
-            if (kItem.m_kObject.iSkillReleaseType != (int)SKILL_RELEASE_TYPE.CHANTING)
+            if (kItem.m_kObject.iSkillReleaseType != (int)SKILL_RELEASE_TYPE.Pursuit)
             {
                 continue;
             }

@@ -12,8 +12,8 @@ public class SkillEffectSilent : SkillEffectBase
     }
 
     /// <summary>
-    /// Silence interrupts only INITIATIVE-type actions, unlike disarm and shackles, which target
-    /// CHANTING.
+    /// Silence interrupts only Active-type actions, unlike disarm and shackles, which target
+    /// Pursuit.
     /// </summary>
     public override void ValidEffect(FightRoleSkillItem kRoleSkillItem, long iAttackLogicID, int iCurrentTick, Random kRandom)
     {
@@ -41,7 +41,7 @@ public class SkillEffectSilent : SkillEffectBase
                 continue;
             }
 
-            if (kItem.m_kObject.iSkillReleaseType != (int)SKILL_RELEASE_TYPE.INITIATIVE)
+            if (kItem.m_kObject.iSkillReleaseType != (int)SKILL_RELEASE_TYPE.Active)
             {
                 continue;
             }

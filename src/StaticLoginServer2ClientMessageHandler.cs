@@ -1,7 +1,6 @@
 using System.Net.Sockets;
 using Common;
 using Protocol;
-using CustomGlobAction;
 using AutoGen;
 
 

@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Spine.Unity;
 using Common;
+using Protocol;
 
 /// <summary>
 /// The player's own profile panel, showing the avatar, the character animation, level and

@@ -1,12 +1,4 @@
 using AutoGen;
-using Client2GameServer_HotFix;
-using Client2GameServer_HotFix.AutoGen;
-using Client2GameServer_HotFix.Client2GameServer_ResponseEnhanceExp_Handler;
-using Client2GameServer_HotFix.Client2GameServer_ResponsePurchaseSkill_Handler;
-using Client2GameServer_HotFix.Client2GameServer_ResponseSellSkill_Handler;
-using Client2GameServer_HotFix.Client2GameServer_ResponseSwitchLockShop_Handler;
-using Client2GameServer_HotFix.Client2GameServer_ResponseUpdateSkillPos_Handler;
-using Client2GameServer_HotFix.Client2GameServer_ResponseUpdateSkillStarLevel_Handler;
 using Common;
 using DG.Tweening;
 using System;
@@ -205,7 +197,7 @@ public class UIAuraField : UIBase
     {
         if(m_bOpenShopPanel == false)
         {
-            AudioManager.Instance.PlayAudioEffect("Yinxiao_ui03", AudioType.UI);
+            AudioManager.Instance.PlayAudioEffect("Yinxiao_ui03", (int)AUDIO_TYPE.UI);
         }
         SwitchMainPanel(FightManager.Instance.GetFightRoleItem(UserManager.Instance.RoleLogicID).m_iCurrentHP >= 0);
         DisPlayerInfo();
@@ -267,7 +259,7 @@ public class UIAuraField : UIBase
             // jitter counts as a click, which matches the < 5 test on release.
             if (Vector2.Distance(dargCardPos, this.m_kPawnItemDefaultPosList[sourceUISub.m_iPosIndex]) > 5f)
             {
-                AudioManager.Instance.PlayAudioEffect("Yinxiao_wugong2", AudioType.UI);
+                AudioManager.Instance.PlayAudioEffect("Yinxiao_wugong2", (int)AUDIO_TYPE.UI);
                 this.DisplayLineUpGuideEffect(0, 0, false);
                 SwitchMainPanel(false);
 
@@ -366,7 +358,7 @@ public class UIAuraField : UIBase
         DispGarbagePanel(false, "");
         DisplayDestory(false, "");
 
-        AudioManager.Instance.PlayAudioEffect("Yinxiao_wugong3", AudioType.UI);
+        AudioManager.Instance.PlayAudioEffect("Yinxiao_wugong3", (int)AUDIO_TYPE.UI);
 
         Vector2 dargCardPos = sourceUISub.GetLocalPosition();
         //播回去.
@@ -715,7 +707,7 @@ public class UIAuraField : UIBase
 
         if (bLevelUp)
         {
-            AudioManager.Instance.PlayAudioEffect("Yinxiao_shengji", AudioType.UI);
+            AudioManager.Instance.PlayAudioEffect("Yinxiao_shengji", (int)AUDIO_TYPE.UI);
             EffectManager.Instance.SpawnEffectHere("Fx_ui_shengji", m_kButtonPlayerPic.transform , 1f , true);
             RefreshQualityProb(false);
         }
@@ -1406,12 +1398,12 @@ public class UIAuraField : UIBase
         // SwitchMainPanel stores the value again. The toggle happens here and the call applies it.
         m_bOpenShopPanel = !m_bOpenShopPanel;
         SwitchMainPanel(m_bOpenShopPanel);
-        AudioManager.Instance.PlayAudioEffect(m_bOpenShopPanel ? "Yinxiao_ui03" : "Yinxiao_ui03_1", AudioType.UI);
+        AudioManager.Instance.PlayAudioEffect(m_bOpenShopPanel ? "Yinxiao_ui03" : "Yinxiao_ui03_1", (int)AUDIO_TYPE.UI);
     }
 
     void onClickButtonReturn()
     {
-        AudioManager.Instance.PlayAudioEffect("Audio_NormalClick", AudioType.UI);
+        AudioManager.Instance.PlayAudioEffect("Audio_NormalClick", (int)AUDIO_TYPE.UI);
         var ui = UIManager.Instance.GetUI<UIFight>();
         ui?.RefreshAllPars();
         this.End();
@@ -1438,7 +1430,7 @@ public class UIAuraField : UIBase
     }
     public void onClickButton_UpdateShop()
     {
-        AudioManager.Instance.PlayAudioEffect("Yinxiao_shuaxin", AudioType.UI);
+        AudioManager.Instance.PlayAudioEffect("Yinxiao_shuaxin", (int)AUDIO_TYPE.UI);
         if (!FightManager.Instance.CheckUpdateShopSkillList())
         {
             return;
@@ -1451,7 +1443,7 @@ public class UIAuraField : UIBase
     void onClickButtonSwitchLockShop()
     {
         EffectManager.Instance.SpawnEffectHere("Fx_ui_shangdiansuoding", m_kRcScript.Get("Image_LockSelected").transform, 0.25f, true);
-        AudioManager.Instance.PlayAudioEffect("Audio_NormalClick", AudioType.UI);
+        AudioManager.Instance.PlayAudioEffect("Audio_NormalClick", (int)AUDIO_TYPE.UI);
 
         Client2GameServer_ReqSwitchLockShop_Sender data = new AutoGen.Client2GameServer_ReqSwitchLockShop_Sender();
         // Asks the server for the opposite of the current lock state. The icon changes only when
@@ -1462,7 +1454,7 @@ public class UIAuraField : UIBase
 
     public void onClickButtonButtonExp()
     {
-        AudioManager.Instance.PlayAudioEffect("Audio_NormalClick", AudioType.UI);
+        AudioManager.Instance.PlayAudioEffect("Audio_NormalClick", (int)AUDIO_TYPE.UI);
 
         if (!FightManager.Instance.CheckEnhanceExp())
         {

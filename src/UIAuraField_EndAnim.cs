@@ -3,10 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using AutoGen;
-using Config;
-using GameDefine;
 using Google.Protobuf.Collections;
-using ThirdParty;
 using Common;
 using DG.Tweening;
 

@@ -32,7 +32,7 @@ public class UIBase
         // Cleared on every Start because pooled screen objects are reused after End.
         m_bDestory = false;
         m_kUIObject.SetActive(true);
-        AudioManager.Instance.PlayAudioEffect(m_kOpenAudioName,AUDIO_TYPE.UI);
+        AudioManager.Instance.PlayAudioEffect(m_kOpenAudioName, (int)AUDIO_TYPE.UI);
         m_kGraphicRaycaster = m_kUIObject.GetComponent<GraphicRaycaster>();
         Common.EventLib.AddListener<Transform, UIBase, UI_LAYOUT>(UIManager_Event.Creator_UI, onEventCallback_Creator_UI);
         Common.EventLib.AddListener<Transform, UI_LAYOUT>(UIManager_Event.Close_UI, onEventCallback_Close_UI);
@@ -54,7 +54,7 @@ public class UIBase
             m_kCloseAudioName = m_kOpenAudioName;
         }
 
-        AudioManager.Instance.PlayAudioEffect(m_kCloseAudioName, AUDIO_TYPE.UI);
+        AudioManager.Instance.PlayAudioEffect(m_kCloseAudioName, (int)AUDIO_TYPE.UI);
 
         Common.EventLib.RemoveListener<Transform, UIBase, UI_LAYOUT>(UIManager_Event.Creator_UI, onEventCallback_Creator_UI);
         Common.EventLib.RemoveListener<Transform, UI_LAYOUT>(UIManager_Event.Close_UI, onEventCallback_Close_UI);

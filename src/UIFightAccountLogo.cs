@@ -22,9 +22,9 @@ public class UIFightAccountLogo : UIBase
             return; 
         }
         if (kConfigBattleFieldsObj.iRoleCount / 2 >= p2.m_iRank)
-            AudioManager.Instance.PlayBKMusic("Yinyue_zhunbei2", (int)MixerType.BKMusic);
+            AudioManager.Instance.PlayBKMusic("Yinyue_zhunbei2", (int)AUDIO_TYPE.BKMusic);
         else
-            AudioManager.Instance.PlayBKMusic("Yinyue_lose", (int)MixerType.BKMusic);
+            AudioManager.Instance.PlayBKMusic("Yinyue_lose", (int)AUDIO_TYPE.BKMusic);
         Config_FightReward_Object kConfigFightRewardObj = Config_FightReward.Instance.Get(kConfigBattleFieldsObj.kRankRewardList[p2.m_iRank - 1]);
         //显示排名
         GameObject kTextRank = m_kRcScript.Get("Image_Num");

@@ -131,7 +131,7 @@ public class UIFight_Scene : UISubBase
     /// iRound is 1-based and not bounds-checked; the home-field side, or a forced player side, goes
     /// on the left.
     /// </summary>
-    public void ResetSpineByReport(int iRound, bool ForcePlayerLeft)
+    public void ResetSpineByReport(int iRound, bool ForcePlayerLeft = false)
     {
         FightRecordRoundItem kfightRecordRoundItem = FightManager.Instance.m_kFightRecord.m_kFightRecordRoundItemList[iRound - 1];
         FightRecordRoleItem kfightRecordRoleItem = kfightRecordRoundItem.GetFightRecordRoleItem(m_iRoleLogicId);
@@ -183,7 +183,7 @@ public class UIFight_Scene : UISubBase
     /// </summary>
     /// <param name="bResetSpine"></param>
     /// <param name="ForcePlayerLeft"></param>
-    public void ResetSpine(bool bResetSpine, bool ForcePlayerLeft)
+    public void ResetSpine(bool bResetSpine = false, bool ForcePlayerLeft = false)
     {
         FightRoleItem kFightRoleItem = FightManager.Instance.GetFightRoleItem(m_iRoleLogicId);
         if (kFightRoleItem == null) return;
@@ -210,7 +210,7 @@ public class UIFight_Scene : UISubBase
     /// Shows only the left fighter; the born animation and landing effect play only when requested
     /// and the scene is active, otherwise idle is advanced 100 seconds to skip any transition.
     /// </summary>
-    public void PlayAnim_Ready(bool bPlayAnim)
+    public void PlayAnim_Ready(bool bPlayAnim = false)
     {
         m_kLeftSpine.gameObject.SetActive(true);
         if (bPlayAnim && m_bActiving)

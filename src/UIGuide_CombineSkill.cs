@@ -1,6 +1,5 @@
 using AutoGen;
 using Common;
-using Framework;
 using UnityEngine;
 using UnityEngine.UI;
 

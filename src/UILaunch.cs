@@ -6,7 +6,6 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityEngine.Video;
 using Common;
-using MobaGame;
 
 /// <summary>
 /// Splash screen controller: plays the intro video after the logo animation, shows download and

@@ -5,7 +5,6 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using Common;
-using MobaGame;
 
 /// <summary>
 /// Hero selection screen: browse three heroes, create a character with the chosen one, or go

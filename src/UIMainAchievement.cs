@@ -5,7 +5,6 @@ using Protocol;
 using AutoGen;
 using UnityEngine;
 using UnityEngine.UI;
-using Config;
 
 /// <summary>
 /// Main achievements screen: fight and normal tabs list achievements by ID range, the "my" tab

@@ -36,7 +36,7 @@ public class UIMainLotterySkill : UIBase
 
         m_kPanel_AllSkillPools = m_kRcScript.Get("Panel_AllSkillPools");
         m_kTextOwnerskill = m_kRcScript.Get("Text_Ownerskill").GetComponent<Text>();
-        m_kTextOwnerskill.text = UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.SkillItemList.count + "/" + SkillItemsHelper.m_iMaxSkillList;
+        m_kTextOwnerskill.text = UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.SkillItemList.Count + "/" + SkillItemsHelper.m_iMaxSkillList;
         m_kButtonReturn = m_kRcScript.Get("Button_Return").GetComponent<Button>();
         m_kButtonReturn.onClick.AddListener(onClickButtonReturn);
         m_kButton_Ownerskill = m_kRcScript.Get("Button_Ownerskill").GetComponent<Button>();
@@ -160,7 +160,7 @@ public class UIMainLotterySkill : UIBase
     /// </summary>
     void RefreshAsset()
     {
-        m_kTextOwnerskill.text = UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.SkillItemList.count + "/" + SkillItemsHelper.m_iMaxSkillList;
+        m_kTextOwnerskill.text = UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.SkillItemList.Count + "/" + SkillItemsHelper.m_iMaxSkillList;
     }
 
     void SpawnSkillPool()

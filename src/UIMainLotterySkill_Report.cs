@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Protocol;
 using AutoGen;
-using Config;
 using UnityEngine;
 using UnityEngine.UI;
 using Common;

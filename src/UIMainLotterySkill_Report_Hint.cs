@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Protocol;
 using AutoGen;
-using Config;
 using UnityEngine;
 using UnityEngine.UI;
 using Common;

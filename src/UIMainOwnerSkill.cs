@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Common;
-using Deploy;
 using Google.Protobuf.Collections;
 using Protocol;
 using UnityEngine;
@@ -267,7 +266,7 @@ public class UIMainOwnerSkill : UIBase
     {
         // The count comes from user data even when showing a passed-in list; SpawnAllSkillItem
         // then rewrites this text from the filtered count.
-        m_kText_Ownerskill.text = UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.SkillItemList.count + "/" + SkillItemsHelper.m_iMaxSkillList;
+        m_kText_Ownerskill.text = UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.SkillItemList.Count + "/" + SkillItemsHelper.m_iMaxSkillList;
         SpawnAllSkillItem(true);
     }
     /// 武学进阶 刷新数据

@@ -152,7 +152,7 @@ public class UIMainRankList : UIBase
                     m_kRcScript.Get("Spine_Charator").SetActive(true);
                     m_kRcScript.Get("ViewContent").SetActive(true);
                     m_kButton_SelfRank.SetActive(true);
-                }, null);
+                }, (YieldInstruction)null);
         }
     }
 

@@ -54,13 +54,13 @@ public class UIManager
 
     public static string GetAssetItemName(int iConfigId)
     {
-        config_item kConfig = Config_AssetItem.Instance.Get(iConfigId);
+        Config_AssetItem_Object kConfig = Config_AssetItem.Instance.Get(iConfigId);
         return kConfig.kName;
     }
 
     public static Sprite GetAssetItemIcon(int iConfigId)
     {
-        config_item kConfig = Config_AssetItem.Instance.Get(iConfigId);
+        Config_AssetItem_Object kConfig = Config_AssetItem.Instance.Get(iConfigId);
         string kIconAsset = kConfig.kIcon;
         return Instance.GetImageSprite(kIconAsset,"dynui_common");
     }

@@ -1,6 +1,5 @@
 using AutoGen;
 using Common;
-using ExcelConfig;
 using Protocol;
 using System.Collections.Generic;
 using UnityEngine;

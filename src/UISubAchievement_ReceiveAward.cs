@@ -1,7 +1,5 @@
-using Config;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Assertions;
 
 /// <summary>
 /// Popup confirming one accepted reward condition, listing its reward items.

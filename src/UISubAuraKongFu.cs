@@ -121,7 +121,7 @@ public class UISubAuraKongFu : UISubBase
             GameObject kChild = EffectManager.Instance.SpawnEffectHere("Fx_skill_hecheng", m_kPlanel_Effect.transform, m_iComposeTime, false);
             kChild.transform.SetParent(m_kPlanel_Effect.transform);
             m_kSkill_Z.Initialize(true);
-            AudioManager.Instance.PlayAudioEffect("Yinxiao_wugonghecheng" + (iLevel - 1), (int)MixerType.UIEffect);
+            AudioManager.Instance.PlayAudioEffect("Yinxiao_wugonghecheng" + (iLevel - 1), (int)AUDIO_TYPE.UIEffect);
         });
     }
     public int GetLayer(int PosIndex)

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Config;
 using System.Collections.Generic;
 using Common;
 using System;

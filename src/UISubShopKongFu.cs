@@ -2,11 +2,8 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Common;
-using Config;
 using System.Collections.Generic;
 using AutoGen;
-using GameDefine;
-using ThirdParty;
 
 /// <summary>
 /// 界面 气场界面 商店
@@ -227,7 +224,7 @@ public class UISubShopKongFu : UISubBase
             // A skill already on the field adds nothing to the distinct count, so no hint.
             if (!target_List.Contains(m_kShopSkillPoint.m_kSkillItem.m_iConfigID))
             {
-                List<int> kRequireds = Config.Config_Sects.Instance.Get(sect_id).kRequired;
+                List<int> kRequireds = Config_Sects.Instance.Get(sect_id).kRequired;
 
                 for (int i = 0; i < kRequireds.Count; i++)
                 {
@@ -255,7 +252,7 @@ public class UISubShopKongFu : UISubBase
         {
             if (!target_List2.Contains(m_kShopSkillPoint.m_kSkillItem.m_iConfigID))
             {
-                List<int> kRequireds2 = Config.Config_Ways.Instance.Get(way_id).kRequired;
+                List<int> kRequireds2 = Config_Ways.Instance.Get(way_id).kRequired;
 
                 for (int i = 0; i < kRequireds2.Count; i++)
                 {
@@ -279,7 +276,7 @@ public class UISubShopKongFu : UISubBase
 
         if (sect)
         {
-            string icon = Config.Config_Sects.Instance.Get(sect_id).kFateIcon;
+            string icon = Config_Sects.Instance.Get(sect_id).kFateIcon;
 
             Sprite sprite = UIManager.Instance.GetImageSprite(icon,"dynui_utility");
             m_kImage_SectHint.transform.GetChild(0).GetComponent<Image>().sprite = sprite;
@@ -293,7 +290,7 @@ public class UISubShopKongFu : UISubBase
 
         if (way)
         {
-            string icon = Config.Config_Ways.Instance.Get(way_id).kFateIcon;
+            string icon = Config_Ways.Instance.Get(way_id).kFateIcon;
 
             Sprite sprite = UIManager.Instance.GetImageSprite(icon, "dynui_utility");
             m_kImage_WayHint.transform.GetChild(0).GetComponent<Image>().sprite = sprite;

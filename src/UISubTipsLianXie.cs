@@ -1,12 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Common;
-using Config;
 using System.Collections.Generic;
 using AutoGen;
-using GameDefine;
-using ThirdParty;
-using static UnityEngine.FontStyle;
 
 
 /// <summary>

@@ -428,7 +428,7 @@ public class UISub_Common_DetailSkill : UISubBase
         m_kToggle_Lock.isOn = m_kSkillInfo.IsLock;
         m_kText_Lock.text = m_kSkillInfo.IsLock ? "已保护" : "未保护";
 
-        m_kText_Ownerskill.text = UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.SkillItemList.count + "/" + SkillItemsHelper.m_iMaxSkillList;
+        m_kText_Ownerskill.text = UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.SkillItemList.Count + "/" + SkillItemsHelper.m_iMaxSkillList;
 
         m_kText_Level.text = string.Format("<size=40>Lv.</size>{0}", m_kSkillInfo.Level);
         for (int i = 0; i < m_kPanel_StarFg.transform.childCount; ++i)

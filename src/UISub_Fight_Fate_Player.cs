@@ -1,7 +1,6 @@
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using WXB;
 using Random = System.Random;
 
 public class UISub_FateAndPlayer_PlayerItem : UISubBase

@@ -2,13 +2,8 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Common;
-using Config;
-using Server;
 using System.Collections.Generic;
 using AutoGen;
-using GameDefine;
-using ThirdParty;
-using static UnityEngine.FontStyle;
 
 /// <summary>
 /// 气场tips buff
@@ -90,7 +85,7 @@ public class UITipsLianXie : UIBase
                 i = mCount.Count;
             }
             
-            Config_Sects_Object mSCO = Config.Config_Sects.Instance.Get(m_iConfigId);
+            Config_Sects_Object mSCO = Config_Sects.Instance.Get(m_iConfigId);
             if (mSCO == null)
             {
                 Common.LoggerLib.Error(string.Format("配置缺失Config_Sects:{0}", m_iConfigId));
@@ -163,7 +158,7 @@ public class UITipsLianXie : UIBase
                 i = mCount.Count;
             }
 
-            Config_Ways_Object mSCO = Config.Config_Ways.Instance.Get(m_iConfigId);
+            Config_Ways_Object mSCO = Config_Ways.Instance.Get(m_iConfigId);
             if (mSCO == null)
             {
                 Common.LoggerLib.Error(string.Format("配置缺失Config_Sects:{0}", m_iConfigId));

@@ -1,0 +1,60 @@
+// Stand-in for the host's GameObject pool (global namespace, so it wins over Common.ObjectPool). Prefab art is
+// missing, so a fetched object is a recycled one of that name or else a new placeholder object of that name.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ObjectPool
+{
+	public static ObjectPool Instance { get; } = new ObjectPool();
+
+	private readonly Dictionary<string, Stack<GameObject>> m_kPool = new Dictionary<string, Stack<GameObject>>();
+	private GameObject m_kRoot;
+
+	public void Start()
+	{
+		if (m_kRoot != null)
+			return;
+		m_kRoot = new GameObject("ObjectPool");
+		m_kRoot.SetActive(false);
+		Object.DontDestroyOnLoad(m_kRoot);
+	}
+
+	/// <summary>As Fetch(name, bundle), then gives the object a uniform local scale (the callers pass 1).</summary>
+	public GameObject Fetch(string name, string bundle, float scale)
+	{
+		var go = Fetch(name, bundle);
+		go.transform.localScale = new Vector3(scale, scale, scale);
+		return go;
+	}
+
+	/// <summary>An active object named <paramref name="name"/>, detached to the scene root.</summary>
+	public GameObject Fetch(string name, string bundle = "uiprefab")
+	{
+		GameObject go = null;
+		if (m_kPool.TryGetValue(name, out var stack))
+		{
+			while (stack.Count > 0 && go == null)
+				go = stack.Pop();
+		}
+		if (go != null)
+			go.transform.SetParent(null, false);
+		else
+			go = GameObject.CreatePlaceholder(name);
+		go.SetActive(true);
+		return go;
+	}
+
+	/// <summary>Deactivates the object and keeps it, under the pool's root, for the next Fetch of its name.</summary>
+	public void Recycle(GameObject go)
+	{
+		if (go == null)
+			return;
+		Start();
+		go.SetActive(false);
+		go.transform.SetParent(m_kRoot.transform, false);
+		if (!m_kPool.TryGetValue(go.name, out var stack))
+			m_kPool[go.name] = stack = new Stack<GameObject>();
+		if (!stack.Contains(go))
+			stack.Push(go);
+	}
+}

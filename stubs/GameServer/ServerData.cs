@@ -1,0 +1,79 @@
+// Stand-in for the game's servers (login gateway + game gateway): the accounts and roles they keep,
+// held in memory only.
+using System.Collections.Generic;
+using Common;
+using Protocol;
+
+public class Account
+{
+	public string m_kUserName;
+	public string m_kPassword;
+	public Role m_kRole;
+}
+
+public class Role
+{
+	public long m_iRoleID;
+	public string m_kRoleName = "";
+	public int m_iSeed;
+	/// <summary>Issued by reply 209, checked by ReqLogin 8 and ReqReConnect 1203.</summary>
+	public long m_iSessionID;
+	/// <summary>The game-gateway connection the role is logged in on, or null.</summary>
+	public Session m_kSession;
+	public long m_iFightLogicID;
+	public int m_iMatchingBattleID;
+	public ST_ROLE_DETAILED_DATA m_kDetailedData;
+
+	/// <summary>True until ReqCreatorRole 1137 has given the role a character.</summary>
+	public bool IsCreatorRole => m_kDetailedData.CharacterID == 0;
+}
+
+public class ServerData
+{
+	public static readonly ServerData Instance = new ServerData();
+
+	public readonly Dictionary<string, Account> m_kAccountDict = new Dictionary<string, Account>();
+	public readonly Dictionary<long, Role> m_kRoleDict = new Dictionary<long, Role>();
+
+	// Player role ids start at 9999999 and up: the client builds a fight role below that as an NPC.
+	private long m_iNextRoleID = 10000000;
+	private readonly System.Random m_kRandom = new System.Random();
+
+	public Account CreateAccount(string kUserName, string kPassword)
+	{
+		Role kRole = new Role { m_iRoleID = m_iNextRoleID++, m_kDetailedData = NewDetailedData() };
+		Account kAccount = new Account { m_kUserName = kUserName, m_kPassword = kPassword, m_kRole = kRole };
+		m_kAccountDict.Add(kUserName, kAccount);
+		m_kRoleDict.Add(kRole.m_iRoleID, kRole);
+		return kAccount;
+	}
+
+	public long NewSessionID()
+	{
+		return ((long)m_kRandom.Next(1, int.MaxValue) << 31) | (uint)m_kRandom.Next();
+	}
+
+	public int NewSeed()
+	{
+		return m_kRandom.Next(1, int.MaxValue);
+	}
+
+	/// <summary>
+	/// A new role's profile: level 1, starting gold, diamonds and skill pieces, no skills, no guide
+	/// done, and the settings and career records the client reads without a null check.
+	/// </summary>
+	private static ST_ROLE_DETAILED_DATA NewDetailedData()
+	{
+		ST_ROLE_DETAILED_DATA kData = new ST_ROLE_DETAILED_DATA
+		{
+			Level = 1,
+			ScoreRaceEloScroe = 1000,
+			UserSetting = new ST_USER_SETTING(),
+			CareerInfo = new ST_CAREER_INFO(),
+		};
+		kData.AssetItemList.Add(new ST_ROLE_ASSET_ITEM { ConfigID = 101, ItemCount = 1000 });
+		kData.AssetItemList.Add(new ST_ROLE_ASSET_ITEM { ConfigID = 102, ItemCount = 100 });
+		kData.AssetItemList.Add(new ST_ROLE_ASSET_ITEM { ConfigID = 103, ItemCount = 0 });
+		return kData;
+	}
+}
