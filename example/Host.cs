@@ -62,10 +62,13 @@ public static class Host
             case "quit":
                 Launch.OnApplicationQuit();
                 return "quitting";
+            case "tap":
+                Input.Press();
+                return "tapped";
         }
         if (kParts.Length < 2)
         {
-            return "usage: show | click NAME | type NAME TEXT | toggle NAME | select NAME INDEX | slide NAME VALUE | wait SECONDS | waitfor NAME [SECONDS] | quit";
+            return "usage: show | tap | click NAME | type NAME TEXT | toggle NAME | select NAME INDEX | slide NAME VALUE | drag NAME [TARGET] | wait SECONDS | waitfor NAME [SECONDS] | quit";
         }
         GameObject kTarget = FindActive(kParts[1]);
         if (kTarget == null)
@@ -80,6 +83,10 @@ public static class Host
                 if (kButton == null)
                 {
                     return kParts[1] + " is not a button";
+                }
+                if (!kButton.interactable)
+                {
+                    return kParts[1] + " is not interactable now";
                 }
                 kButton.onClick.Invoke();
                 return "clicked " + kParts[1];
@@ -115,8 +122,32 @@ public static class Host
                 }
                 kSlider.value = float.Parse(kArg);
                 return kParts[1] + " = " + kSlider.value;
+            case "drag":
+                DragComponent kDrag = Get<DragComponent>(kTarget);
+                if (kDrag == null)
+                {
+                    return kParts[1] + " cannot be dragged";
+                }
+                GameObject kDrop = kArg == "" ? kTarget : FindActive(kArg);
+                if (kDrop == null)
+                {
+                    return "no active object " + kArg;
+                }
+                kDrag.OnPointerDown(ScreenPoint(kTarget));
+                kDrag.OnDrag(ScreenPoint(kDrop));
+                kDrag.OnPointerUp(ScreenPoint(kDrop));
+                return "dragged " + kParts[1] + (kArg == "" ? "" : " to " + kArg);
         }
         return "unknown command " + kParts[0];
+    }
+
+    // Where the object shows on the screen: its world position through the UI camera (the inverse of ScreenToWorldPoint).
+    private static Vector2 ScreenPoint(GameObject kObject)
+    {
+        Vector3 kOrigin = Camera.main.ScreenToWorldPoint(Vector3.zero);
+        Vector3 kPixel = Camera.main.ScreenToWorldPoint(new Vector3(1f, 1f, 0f)) - kOrigin;
+        Vector3 kPos = kObject.transform.position - kOrigin;
+        return new Vector2(kPos.x / kPixel.x, kPos.y / kPixel.y);
     }
 
     // The component already on the object; looking does not add one, unlike GetComponent on a placeholder.
@@ -194,6 +225,7 @@ public static class Host
                 case Button kButton: kParts.Add(kButton.interactable ? "button" : "button (off)"); break;
                 case Dropdown kDropdown: kParts.Add("dropdown " + kDropdown.value); break;
                 case Slider kSlider: kParts.Add("slider " + kSlider.value); break;
+                case DragComponent: kParts.Add("drag"); break;
             }
         }
         if (kParts.Count > 0)

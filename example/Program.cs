@@ -7,8 +7,13 @@ using UnityEngine;
 
 public static class Program
 {
-    public static void Main()
+    /// <summary>Usage: Example [--data DIR] (where LocalSave keeps its file; default PersistentData beside the program).</summary>
+    public static void Main(string[] args)
     {
+        if (args.Length == 2 && args[0] == "--data")
+        {
+            Application.persistentDataPath = args[1];
+        }
         BlockingCollection<string> kLines = new BlockingCollection<string>();
         new Thread(() =>
         {

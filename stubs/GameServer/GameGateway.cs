@@ -1,6 +1,6 @@
 // Stand-in for the game's game gateway (not the real server): role login, role creation and the
 // heartbeat, answered from what each request carries and the roles kept in ServerData.
-// One handler method per opcode; fight and main-menu requests plug into the switch in OnReceive.
+// One handler method per opcode; the fight, guide and main-menu requests are in GameGateway.*.cs.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -8,7 +8,7 @@ using Common;
 using Protocol;
 using AutoGen;
 
-public class GameGateway
+public partial class GameGateway
 {
 	private readonly Network m_kNetwork = new Network();
 	// The role logged in on each game-gateway connection, by Session.Id.
@@ -16,7 +16,7 @@ public class GameGateway
 
 	public GameGateway(int iPort)
 	{
-		m_kNetwork.Listen(AppType.AT_GameGateway, AppType.AT_Client, NetworkProtocol.TCP, new IPEndPoint(IPAddress.Loopback, iPort), OnReceive, null, onClose);
+		m_kNetwork.Listen(AppType.AT_GameGateway, AppType.AT_Client, NetworkProtocol.TCP, new IPEndPoint(IPAddress.Loopback, iPort), OnReceive, Program.OnAccept, onClose);
 	}
 
 	/// <summary>Milliseconds since 0001-01-01 UTC, the unit of the client's TimerManager.Tick.</summary>
@@ -53,13 +53,19 @@ public class GameGateway
 		switch (kOpCode)
 		{
 			case MessageID.Client_2_GameServer_ReqHeartBeat:
-				kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltHeartBeat, new MG_CG_RLT_HEART_BEAT { Tick = Tick });
+				if (!Program.m_bMuted)
+					kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltHeartBeat, new MG_CG_RLT_HEART_BEAT { Tick = Tick });
 				break;
 			case MessageID.Client_2_GameServer_ReqCreatorRole:
 				onReqCreatorRole(kSession, kRole, MG_CG_REQ_CREATOR_ROLE.Parser.ParseFrom(kBytes, iOffset, iCount));
 				break;
 			default:
-				LoggerLib.Error("game gateway: unhandled opcode " + (ushort)iOpCode);
+				if (!onFightRequest(kSession, kRole, kOpCode, kBytes, iOffset, iCount)
+					&& !onGuideRequest(kSession, kRole, kOpCode, kBytes, iOffset, iCount)
+					&& !onMainMenuRequest(kSession, kRole, kOpCode, kBytes, iOffset, iCount))
+				{
+					LoggerLib.Error("game gateway: unhandled opcode " + (ushort)iOpCode);
+				}
 				break;
 		}
 	}
@@ -92,6 +98,7 @@ public class GameGateway
 			Seed = kRole.m_iSeed,
 			DetailedData = kRole.m_kDetailedData,
 		});
+		kRole.InitUserAsset();
 	}
 
 	private void onReqLogin(Session kSession, MG_CG_REQ_LOGIN kReq)

@@ -16,7 +16,7 @@ public class LoginGateway
 	public LoginGateway(int iPort, int iGamePort)
 	{
 		m_iGamePort = iGamePort;
-		m_kNetwork.Listen(AppType.AT_LoginGateway, AppType.AT_Client, NetworkProtocol.TCP, new IPEndPoint(IPAddress.Loopback, iPort), OnReceive, null, kSession => m_kSessionAccountDict.Remove(kSession.Id));
+		m_kNetwork.Listen(AppType.AT_LoginGateway, AppType.AT_Client, NetworkProtocol.TCP, new IPEndPoint(IPAddress.Loopback, iPort), OnReceive, Program.OnAccept, kSession => m_kSessionAccountDict.Remove(kSession.Id));
 	}
 
 	private void OnReceive(Session kSession, AppType kFrom, AppType kTo, short iOpCode, byte[] kBytes, int iOffset, int iEnd)
@@ -28,7 +28,8 @@ public class LoginGateway
 				kSession.SendMessage((ushort)MessageID.LoginServer_2_Client_RltConnect);
 				break;
 			case MessageID.Client_2_LoginServer_ReqHeartBeat:
-				kSession.SendMessage((ushort)MessageID.LoginServer_2_Client_RltHeartBeat);
+				if (!Program.m_bMuted)
+					kSession.SendMessage((ushort)MessageID.LoginServer_2_Client_RltHeartBeat);
 				break;
 			case MessageID.Client_2_LoginServer_ReqRegister:
 				onReqRegister(kSession, MG_CL_REQ_RESISTER.Parser.ParseFrom(kBytes, iOffset, iCount));

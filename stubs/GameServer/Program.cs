@@ -1,12 +1,25 @@
 // Stand-in for the game's servers (not a rebuild of them): one console program running the login
 // gateway and the game gateway on 127.0.0.1.
 // Usage: GameServer [--login-port N] [--game-port M]   (defaults 2001, fixed in the client, and 2002)
+// Typed lines: `drop` closes every client connection, `mute` stops the heartbeat replies, `unmute` resumes them.
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using Common;
 
 public static class Program
 {
+	/// <summary>The client connections both gateways accepted (closed ones are let go as new ones come).</summary>
+	private static readonly List<Session> s_kClientList = new List<Session>();
+	/// <summary>Set by `mute`: the gateways answer no heartbeat.</summary>
+	public static bool m_bMuted;
+
+	public static void OnAccept(Session kSession)
+	{
+		s_kClientList.RemoveAll(s => s.Id == 0);
+		s_kClientList.Add(kSession);
+	}
+
 	public static void Main(string[] args)
 	{
 		int iLoginPort = 2001;
@@ -27,11 +40,42 @@ public static class Program
 		LoginGateway kLoginGateway = new LoginGateway(iLoginPort, iGamePort);
 		GameGateway kGameGateway = new GameGateway(iGamePort);
 		Console.WriteLine($"GameServer: login gateway 127.0.0.1:{iLoginPort}, game gateway 127.0.0.1:{iGamePort}");
+		new Thread(() =>
+		{
+			string kLine;
+			while ((kLine = Console.ReadLine()) != null)
+			{
+				kContext.Post(_ => Command(kLine.Trim()), null);
+			}
+		}) { IsBackground = true }.Start();
 
 		while (true)
 		{
 			kContext.Update();
 			Thread.Sleep(1);
+		}
+	}
+
+	private static void Command(string kLine)
+	{
+		switch (kLine)
+		{
+			case "drop":
+				foreach (Session kSession in s_kClientList.ToArray())
+				{
+					kSession.Dispose();
+				}
+				s_kClientList.Clear();
+				Console.WriteLine("dropped every client connection");
+				break;
+			case "mute":
+			case "unmute":
+				m_bMuted = kLine == "mute";
+				Console.WriteLine(m_bMuted ? "heartbeat replies stopped" : "heartbeat replies resumed");
+				break;
+			default:
+				Console.WriteLine("usage: drop | mute | unmute");
+				break;
 		}
 	}
 }

@@ -26,6 +26,25 @@ public class Role
 
 	/// <summary>True until ReqCreatorRole 1137 has given the role a character.</summary>
 	public bool IsCreatorRole => m_kDetailedData.CharacterID == 0;
+
+	/// <summary>The server's twin of the client's UserAsset over m_kDetailedData (built at each 1140), so the
+	/// project's helpers apply each change here as the client applies it.</summary>
+	public UserAsset m_kUserAsset;
+
+	/// <summary>
+	/// Does what the client does on NotifyRoleAsset 1140 once it is sent: indexes the role data, seeds the
+	/// user random with the Seed sent (the draws and resolves take from it in the same order on both
+	/// sides), and counts today's login.
+	/// </summary>
+	public void InitUserAsset()
+	{
+		m_kUserAsset = new UserAsset { m_iRoleID = m_iRoleID, m_kRoleName = m_kRoleName };
+		m_kUserAsset.Init(m_kDetailedData);
+		m_kUserAsset.m_kRandomSeed = new System.Random(m_iSeed);
+		AchievementHelper.InitTypeDict();
+		LotterySkillPool.InitSkillQualityDict();
+		m_kUserAsset.CheckLoginDataList();
+	}
 }
 
 public class ServerData
@@ -34,6 +53,8 @@ public class ServerData
 
 	public readonly Dictionary<string, Account> m_kAccountDict = new Dictionary<string, Account>();
 	public readonly Dictionary<long, Role> m_kRoleDict = new Dictionary<long, Role>();
+	/// <summary>The records of the fights run, by FightLogicID (answered to ReqFightRecord 1179).</summary>
+	public readonly Dictionary<long, DB_FIGHT_RECORD_INFO> m_kFightRecordDict = new Dictionary<long, DB_FIGHT_RECORD_INFO>();
 
 	// Player role ids start at 9999999 and up: the client builds a fight role below that as an NPC.
 	private long m_iNextRoleID = 10000000;

@@ -7,6 +7,15 @@ public class ObjectPool
 {
 	public static ObjectPool Instance { get; } = new ObjectPool();
 
+	/// <summary>
+	/// The little of each prefab's layout that the game's code counts on and a placeholder lacks: nodes (by path in
+	/// the prefab) and how many children they hold, e.g. the quiz's four answer buttons.
+	/// </summary>
+	private static readonly Dictionary<string, int> m_kLayout = new Dictionary<string, int>
+	{
+		{ "UIGuide_Question/Panel_Select", 4 },
+	};
+
 	private readonly Dictionary<string, Stack<GameObject>> m_kPool = new Dictionary<string, Stack<GameObject>>();
 	private GameObject m_kRoot;
 
@@ -39,7 +48,12 @@ public class ObjectPool
 		if (go != null)
 			go.transform.SetParent(null, false);
 		else
+		{
 			go = GameObject.CreatePlaceholder(name);
+			foreach (var kNode in m_kLayout)
+				if (kNode.Key.StartsWith(name + "/"))
+					go.transform.Find(kNode.Key.Substring(name.Length + 1)).GetChild(kNode.Value - 1);
+		}
 		go.SetActive(true);
 		return go;
 	}

@@ -76,25 +76,21 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public Vector2 position { get; set; }
-		public TouchPhase phase { get; set; }
+		public Vector2 position { get; }
+		public TouchPhase phase { get; }
 	}
 
-	/// <summary>A desktop without touches; the host presses the mouse through Press.</summary>
+	/// <summary>A desktop without touches; the host taps the screen (presses the mouse) through Press.</summary>
 	public static class Input
 	{
 		static int s_iPressFrame = -1;
-		public static Vector3 mousePosition { get; set; }
+		public static Vector3 mousePosition { get { return Vector3.zero; } }
 		public static int touchCount { get { return 0; } }
 		public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && s_iPressFrame == Time.frameCount; }
 
-		/// <summary>Stand-in only: moves the mouse to a screen point and presses the left button in the next frame.</summary>
-		public static void Press(Vector2 screenPosition)
-		{
-			mousePosition = screenPosition;
-			s_iPressFrame = Time.frameCount + 1;
-		}
+		/// <summary>Stand-in only: presses the left mouse button in the next frame.</summary>
+		public static void Press() { s_iPressFrame = Time.frameCount + 1; }
 	}
 
 	/// <summary>An orthographic camera showing 750 world units of height (the game's UI camera).</summary>
@@ -152,8 +148,7 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
-		public AnimationClip clip { get; set; }
-		public string name { get; set; }
+		public AnimationClip clip { get; internal set; }
 	}
 
 	/// <summary>Plays (for the clip's length in scaled time) without moving anything.</summary>
@@ -177,7 +172,7 @@ namespace UnityEngine
 			get
 			{
 				if (!m_kStates.TryGetValue(name, out var s))
-					m_kStates[name] = s = new AnimationState { name = name, clip = clip != null && clip.name == name ? clip : new AnimationClip { name = name } };
+					m_kStates[name] = s = new AnimationState { clip = clip != null && clip.name == name ? clip : new AnimationClip { name = name } };
 				return s;
 			}
 		}

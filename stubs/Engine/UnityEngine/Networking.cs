@@ -19,7 +19,7 @@ namespace UnityEngine.Networking
 		volatile bool m_bDone;
 		long m_iDownloaded;
 
-		public string url { get; set; }
+		string url;
 		public DownloadHandler downloadHandler { get; } = new DownloadHandler();
 		public bool isDone { get { return m_bDone; } }
 		public bool isNetworkError { get; private set; }
@@ -91,8 +91,8 @@ namespace UnityEngine.Networking
 
 	public class UnityWebRequestAsyncOperation : AsyncOperation
 	{
-		internal UnityWebRequestAsyncOperation(UnityWebRequest kRequest) { webRequest = kRequest; }
-		public UnityWebRequest webRequest { get; }
-		public override bool isDone { get { return webRequest.isDone; } }
+		readonly UnityWebRequest m_kRequest;
+		internal UnityWebRequestAsyncOperation(UnityWebRequest kRequest) { m_kRequest = kRequest; }
+		public override bool isDone { get { return m_kRequest.isDone; } }
 	}
 }

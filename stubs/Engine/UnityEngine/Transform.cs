@@ -13,7 +13,7 @@ namespace UnityEngine
 		public Vector3 localPosition { get { return m_kLocalPosition; } set { m_kLocalPosition = value; } }
 		public Vector3 localScale { get { return m_kLocalScale; } set { m_kLocalScale = value; } }
 		public Quaternion rotation { get; set; } = Quaternion.identity;
-		public Vector3 lossyScale { get { return m_kParent == null ? m_kLocalScale : Mul(m_kParent.lossyScale, m_kLocalScale); } }
+		internal Vector3 lossyScale { get { return m_kParent == null ? m_kLocalScale : Mul(m_kParent.lossyScale, m_kLocalScale); } }
 
 		public Vector3 position
 		{
@@ -27,7 +27,7 @@ namespace UnityEngine
 			return new Vector3(b.x == 0 ? 0 : a.x / b.x, b.y == 0 ? 0 : a.y / b.y, b.z == 0 ? 0 : a.z / b.z);
 		}
 
-		public Transform parent { get { return m_kParent; } set { SetParent(value); } }
+		public Transform parent { get { return m_kParent; } }
 		public int childCount { get { return m_kChildren.Count; } }
 
 		public void SetParent(Transform parent) { SetParent(parent, true); }
@@ -180,7 +180,6 @@ namespace UnityEngine
 		public float x, y, width, height;
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 		public Vector2 size { get { return new Vector2(width, height); } }
-		public bool Contains(Vector2 point) { return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height; }
 		public override string ToString() { return string.Format("(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height); }
 	}
 }

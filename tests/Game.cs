@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// A user's session as the README runs it: the stand-in server and the example started as programs
+/// (the client's login port is fixed, so tests run one at a time), typed lines in, printed lines out.
+/// </summary>
+public sealed class Game : IDisposable
+{
+    private readonly Process m_kServer;
+    private Process m_kClient;
+    private readonly List<string> m_kOutput = new List<string>();
+    private int m_iRead;
+    public readonly string m_kDataPath = Path.Combine(Path.GetTempPath(), "hotfix-test-" + Guid.NewGuid().ToString("N"));
+
+    public Game(bool bServer = true)
+    {
+        if (bServer)
+        {
+            m_kServer = Run("GameServer.dll", "", _ => { });
+            Thread.Sleep(500);
+        }
+        StartClient();
+    }
+
+    private void StartClient()
+    {
+        m_kClient = Run("Example.dll", "--data " + m_kDataPath, kLine => { lock (m_kOutput) m_kOutput.Add(kLine); });
+        WaitFor("found", () => Send("waitfor UILoginUserName/Button_Login"));
+        // Give the login gateway connection its first frames.
+        Send("wait 1");
+    }
+
+    /// <summary>Closes the example and starts it again (same saved data, same server), as a user restarting the game.</summary>
+    public void RestartClient()
+    {
+        m_kClient.Kill(true);
+        m_kClient.WaitForExit();
+        StartClient();
+    }
+
+    private static Process Run(string kDll, string kArgs, Action<string> kOnLine)
+    {
+        ProcessStartInfo kInfo = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, kDll) + " " + kArgs)
+        {
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+            RedirectStandardError = true,
+            UseShellExecute = false,
+            WorkingDirectory = AppContext.BaseDirectory,
+        };
+        Process kProcess = Process.Start(kInfo);
+        kProcess.OutputDataReceived += (_, e) => { if (e.Data != null) kOnLine(e.Data); };
+        kProcess.ErrorDataReceived += (_, e) => { if (e.Data != null) kOnLine(e.Data); };
+        kProcess.BeginOutputReadLine();
+        kProcess.BeginErrorReadLine();
+        return kProcess;
+    }
+
+    public void Send(string kLine)
+    {
+        m_kClient.StandardInput.WriteLine(kLine);
+        m_kClient.StandardInput.Flush();
+    }
+
+    /// <summary>Sends the line, then waits for an object NAME to show (the example's waitfor).</summary>
+    public void Do(string kLine, string kAwaited = null)
+    {
+        Send(kLine);
+        if (kAwaited != null)
+        {
+            WaitFor("found " + kAwaited, () => Send("waitfor " + kAwaited));
+        }
+    }
+
+    /// <summary>The next printed line holding the text, after what earlier waits read; fails after 60 seconds.</summary>
+    public string WaitFor(string kText, Action kThen = null)
+    {
+        kThen?.Invoke();
+        Stopwatch kClock = Stopwatch.StartNew();
+        while (kClock.Elapsed.TotalSeconds < 60)
+        {
+            lock (m_kOutput)
+            {
+                for (; m_iRead < m_kOutput.Count; m_iRead++)
+                {
+                    if (m_kOutput[m_iRead].Contains(kText))
+                    {
+                        return m_kOutput[m_iRead++];
+                    }
+                    if (m_kOutput[m_iRead].StartsWith("timed out waiting for"))
+                    {
+                        Assert.Fail(m_kOutput[m_iRead] + "\n" + Output);
+                    }
+                }
+            }
+            Thread.Sleep(20);
+        }
+        Assert.Fail("no line with \"" + kText + "\"\n" + Output);
+        return null;
+    }
+
+    /// <summary>The screens as `show` prints them.</summary>
+    public string Show()
+    {
+        WaitFor("> show", () => Send("show"));
+        List<string> kLines = new List<string>();
+        for (;;)
+        {
+            string kLine = WaitFor("");
+            if (kLine == "")
+            {
+                return string.Join("\n", kLines);
+            }
+            kLines.Add(kLine);
+        }
+    }
+
+    public string Output
+    {
+        get { lock (m_kOutput) return string.Join("\n", m_kOutput); }
+    }
+
+    public void Dispose()
+    {
+        foreach (Process kProcess in new[] { m_kClient, m_kServer }.Where(p => p != null))
+        {
+            if (!kProcess.HasExited)
+            {
+                kProcess.Kill(true);
+            }
+            kProcess.WaitForExit();
+        }
+        if (Directory.Exists(m_kDataPath))
+        {
+            Directory.Delete(m_kDataPath, true);
+        }
+    }
+}
