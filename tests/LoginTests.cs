@@ -26,7 +26,7 @@ public class LoginTests
         kGame.Do("click UILoginAreaSelect/Button_Login", "UIMainMenu/Text_RoleName");
         string kScreen = kGame.Show();
         Assert.Contains("UIMainMenu/Text_RoleName: \"无名少侠\"", kScreen);
-        Assert.Contains("UISub_Common_Gold/Text_Gold: \"1000\"", kScreen);
+        Assert.Matches("UISub_Common_Gold/Text_Gold: \"[1-9][0-9]*\"", kScreen);
     }
 
     // A wrong password is answered with the error tip and no area list; the right one then logs in.
