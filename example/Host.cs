@@ -62,13 +62,16 @@ public static class Host
             case "quit":
                 Launch.OnApplicationQuit();
                 return "quitting";
+            case "restart":
+                Launch.OnApplicationRestart(kParts.Length > 1 ? int.Parse(kParts[1]) : 0);
+                return "restarting";
             case "tap":
                 Input.Press();
                 return "tapped";
         }
         if (kParts.Length < 2)
         {
-            return "usage: show | tap | click NAME | type NAME TEXT | toggle NAME | select NAME INDEX | slide NAME VALUE | drag NAME [TARGET] | wait SECONDS | waitfor NAME [SECONDS] | quit";
+            return "usage: show | tap | click NAME | type NAME TEXT | toggle NAME | select NAME INDEX | slide NAME VALUE | drag NAME [TARGET] | wait SECONDS | waitfor NAME [SECONDS] | quit | restart [DELAY]";
         }
         GameObject kTarget = FindActive(kParts[1]);
         if (kTarget == null)
@@ -156,15 +159,23 @@ public static class Host
         return kObject.GetComponents<T>().FirstOrDefault();
     }
 
-    /// <summary>The active object whose path ends with the given name or path (the last one opened wins).</summary>
+    /// <summary>The active object whose path ends with the given name or path (the last one opened wins;
+    /// PATH#N picks the N-th such object in screen order instead, for rows of the same prefab).</summary>
     public static GameObject FindActive(string kPath)
     {
         GameObject kFound = null;
+        int iHash = kPath.LastIndexOf('#');
+        int iNth = 0;
+        int iSeen = 0;
+        if (iHash > 0 && int.TryParse(kPath.Substring(iHash + 1), out iNth))
+        {
+            kPath = kPath.Substring(0, iHash);
+        }
         foreach (GameObject kRoot in EngineLoop.Roots)
         {
             Visit(kRoot.transform, "", (kTrans, kFull) =>
             {
-                if (kFull == kPath || kFull.EndsWith("/" + kPath))
+                if ((kFull == kPath || kFull.EndsWith("/" + kPath)) && (iNth == 0 || ++iSeen == iNth))
                 {
                     kFound = kTrans.gameObject;
                 }

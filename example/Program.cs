@@ -7,12 +7,18 @@ using UnityEngine;
 
 public static class Program
 {
-    /// <summary>Usage: Example [--data DIR] (where LocalSave keeps its file; default PersistentData beside the program).</summary>
+    /// <summary>Usage: Example [--data DIR] [--speed S] (where LocalSave keeps its file, default PersistentData beside the
+    /// program; S: S frames of the real time's step each time, so the game's clock runs S times faster, default 1, to match
+    /// the server's --fight-speed).</summary>
     public static void Main(string[] args)
     {
-        if (args.Length == 2 && args[0] == "--data")
+        int iSpeed = 1;
+        for (int i = 0; i + 1 < args.Length; i += 2)
         {
-            Application.persistentDataPath = args[1];
+            if (args[i] == "--data")
+                Application.persistentDataPath = args[i + 1];
+            else if (args[i] == "--speed")
+                iSpeed = int.Parse(args[i + 1]);
         }
         BlockingCollection<string> kLines = new BlockingCollection<string>();
         new Thread(() =>
@@ -32,7 +38,10 @@ public static class Program
         while (!EngineLoop.QuitRequested)
         {
             double fNow = kClock.Elapsed.TotalSeconds;
-            EngineLoop.Frame((float)Math.Min(fNow - fLast, 0.1));
+            for (int i = 0; i < iSpeed; i++)
+            {
+                EngineLoop.Frame((float)Math.Min(fNow - fLast, 0.1));
+            }
             fLast = fNow;
             // "wait SECONDS" holds the lines after it while the game runs on in real time.
             // "waitfor NAME [SECONDS]" holds them until an active object NAME shows (at most the seconds, 30 by default).

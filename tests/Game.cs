@@ -20,11 +20,15 @@ public sealed class Game : IDisposable
     private int m_iRead;
     public readonly string m_kDataPath = Path.Combine(Path.GetTempPath(), "hotfix-test-" + Guid.NewGuid().ToString("N"));
 
-    public Game(bool bServer = true)
+    // The game's clock speed (the server's --fight-speed and the example's --speed), so a fight runs to its end in a short test.
+    private readonly int m_iSpeed;
+
+    public Game(bool bServer = true, int iSpeed = 1)
     {
+        m_iSpeed = iSpeed;
         if (bServer)
         {
-            m_kServer = Run("GameServer.dll", "", _ => { });
+            m_kServer = Run("GameServer.dll", "--fight-speed " + iSpeed, _ => { });
             Thread.Sleep(500);
         }
         StartClient();
@@ -32,7 +36,7 @@ public sealed class Game : IDisposable
 
     private void StartClient()
     {
-        m_kClient = Run("Example.dll", "--data " + m_kDataPath, kLine => { lock (m_kOutput) m_kOutput.Add(kLine); });
+        m_kClient = Run("Example.dll", "--data " + m_kDataPath + " --speed " + m_iSpeed, kLine => { lock (m_kOutput) m_kOutput.Add(kLine); });
         WaitFor("found", () => Send("waitfor UILoginUserName/Button_Login"));
         // Give the login gateway connection its first frames.
         Send("wait 1");
@@ -46,7 +50,7 @@ public sealed class Game : IDisposable
         StartClient();
     }
 
-    private static Process Run(string kDll, string kArgs, Action<string> kOnLine)
+    public static Process Run(string kDll, string kArgs, Action<string> kOnLine)
     {
         ProcessStartInfo kInfo = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, kDll) + " " + kArgs)
         {
@@ -68,6 +72,19 @@ public sealed class Game : IDisposable
     {
         m_kClient.StandardInput.WriteLine(kLine);
         m_kClient.StandardInput.Flush();
+    }
+
+    /// <summary>A line typed into the server's console (its typed commands, e.g. `drop`).</summary>
+    public void SendServer(string kLine)
+    {
+        m_kServer.StandardInput.WriteLine(kLine);
+        m_kServer.StandardInput.Flush();
+    }
+
+    /// <summary>True when the example has ended within the seconds.</summary>
+    public bool ClientExited(int iSeconds)
+    {
+        return m_kClient.WaitForExit(iSeconds * 1000);
     }
 
     /// <summary>Sends the line, then waits for an object NAME to show (the example's waitfor).</summary>

@@ -29,8 +29,15 @@ public partial class GameGateway
 		kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltCompleteGuide, new MG_CG_RLT_COMPLETE_GUIDE { GuideType = kReq.GuideType });
 	}
 
+	/// <summary>
+	/// Pauses or resumes the role's fight (a guide fight; its phase clock stops while paused): the fight answers
+	/// 1231 {IsPause, CutDownTime} to its players. Refused (logged) outside a guide fight.
+	/// </summary>
 	private void onReqPauseFight(Session kSession, Role kRole, MG_CG_REQ_PAUSE_FIGHT kReq)
 	{
-		kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltPauseFight, new MG_CG_RLT_PAUSE_FIGHT { IsPause = kReq.IsPause });
+		if (!m_kFightRoomDict.TryGetValue(kRole.m_iFightLogicID, out FightRoom kRoom) || !kRoom.ExecuteUserPauseFight(kReq.IsPause))
+		{
+			LoggerLib.Warn($"role {kRole.m_iRoleID}: pause {kReq.IsPause} refused (not in a guide fight)");
+		}
 	}
 }

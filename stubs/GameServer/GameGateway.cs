@@ -1,5 +1,6 @@
-// Stand-in for the game's game gateway (not the real server): role login, role creation and the
-// heartbeat, answered from what each request carries and the roles kept in ServerData.
+// Stand-in for the game's game gateway (not the real server): role login, role creation, the heartbeat
+// and the reconnect (into a running fight too), answered from what each request carries and the roles
+// kept in ServerData.
 // One handler method per opcode; the fight, guide and main-menu requests are in GameGateway.*.cs.
 using System;
 using System.Collections.Generic;
@@ -55,6 +56,10 @@ public partial class GameGateway
 			case MessageID.Client_2_GameServer_ReqHeartBeat:
 				if (!Program.m_bMuted)
 					kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltHeartBeat, new MG_CG_RLT_HEART_BEAT { Tick = Tick });
+				break;
+			case MessageID.Client_2_GameServer_ReqReconnectFight:
+				kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltReconnectFight, new MG_CG_RLT_RECONNECT_FIGHT { Succeed = m_kFightRoomDict.ContainsKey(kRole.m_iFightLogicID) });
+				sendFightReStart(kSession, kRole);
 				break;
 			case MessageID.Client_2_GameServer_ReqCreatorRole:
 				onReqCreatorRole(kSession, kRole, MG_CG_REQ_CREATOR_ROLE.Parser.ParseFrom(kBytes, iOffset, iCount));
@@ -134,6 +139,28 @@ public partial class GameGateway
 			kRlt.FightingLogicID = kRole.m_iFightLogicID;
 		}
 		kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltReConnect, kRlt);
+		if (kRlt.IsSuceess)
+		{
+			sendFightReStart(kSession, kRole);
+		}
+	}
+
+	/// <summary>
+	/// NotifyFightReStart 1172 after a reconnect: every message the role's running fight has kept, its start
+	/// first, for the client to catch up; nothing when the role is in no running fight.
+	/// </summary>
+	private void sendFightReStart(Session kSession, Role kRole)
+	{
+		if (!m_kFightRoomDict.TryGetValue(kRole.m_iFightLogicID, out FightRoom kRoom))
+		{
+			return;
+		}
+		MG_CG_NOTIFY_FIGHT_RE_START kRestart = new MG_CG_NOTIFY_FIGHT_RE_START { FightRound = kRoom.m_kFightInstance.m_iFightRound };
+		foreach (ST_FIGHT_MESSAGE_ITEM kItem in kRoom.m_kFightInstance.m_kMessageList)
+		{
+			kRestart.FightMessageList.Add(kItem);
+		}
+		kSession.SendMessage((ushort)MessageID.GameServer_2_Client_NotifyFightReStart, kRestart);
 	}
 
 	private void onReqCreatorRole(Session kSession, Role kRole, MG_CG_REQ_CREATOR_ROLE kReq)

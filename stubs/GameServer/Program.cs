@@ -1,6 +1,7 @@
 // Stand-in for the game's servers (not a rebuild of them): one console program running the login
 // gateway and the game gateway on 127.0.0.1.
-// Usage: GameServer [--login-port N] [--game-port M]   (defaults 2001, fixed in the client, and 2002)
+// Usage: GameServer [--login-port N] [--game-port M] [--fight-speed S]   (defaults 2001, fixed in the client, and 2002;
+// S: the fights' phases run S times faster than the battle field's lengths, default 1)
 // Typed lines: `drop` closes every client connection, `mute` stops the heartbeat replies, `unmute` resumes them.
 using System;
 using System.Collections.Generic;
@@ -30,6 +31,8 @@ public static class Program
 				iLoginPort = int.Parse(args[i + 1]);
 			else if (args[i] == "--game-port")
 				iGamePort = int.Parse(args[i + 1]);
+			else if (args[i] == "--fight-speed")
+				FightRoom.m_iSpeed = int.Parse(args[i + 1]);
 		}
 
 		// All network continuations run on this thread, one after another, as in the client.
@@ -52,6 +55,7 @@ public static class Program
 		while (true)
 		{
 			kContext.Update();
+			kGameGateway.Update();
 			Thread.Sleep(1);
 		}
 	}

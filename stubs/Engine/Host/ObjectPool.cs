@@ -14,7 +14,33 @@ public class ObjectPool
 	private static readonly Dictionary<string, int> m_kLayout = new Dictionary<string, int>
 	{
 		{ "UIGuide_Question/Panel_Select", 4 },
+		// The owned-skill filters: a title, select-all, then one toggle per quality (15..10), way (1..6), sect (1..6).
+		{ "UIMainOwnerSkill/Panel_SortAndScreen/SubPanel_Quality", 8 },
+		{ "UIMainOwnerSkill/Panel_SortAndScreen/SubPanel_Ways", 8 },
+		{ "UIMainOwnerSkill/Panel_SortAndScreen/SubPanel_Sects", 8 },
+		// The owned-skill screen's own pieces counter (one blank child), beside the one in its detail panel, which
+		// its ReferenceCollector would find otherwise.
+		{ "UIMainOwnerSkill/UISub_Common_SkillPieces", 1 },
 	};
+
+	/// <summary>
+	/// Nodes whose place the game's code reads (anchoredPosition) and a placeholder lacks: the aura field's 21 slots
+	/// (lights and lines 1..21), the line-up's 9 in a 3x3 grid and the bench's 12 in a row below it, 150 apart, as a
+	/// card dropped on the field snaps to the slot within 110 of it (UIAuraField.GetCanPlacePos).
+	/// </summary>
+	private static readonly Dictionary<string, Vector2> m_kPlace = AuraFieldSlots();
+
+	private static Dictionary<string, Vector2> AuraFieldSlots()
+	{
+		var kPlace = new Dictionary<string, Vector2>();
+		for (int i = 0; i < 21; i++)
+		{
+			Vector2 kPos = i < 9 ? new Vector2(-150f + 150f * (i % 3), 500f - 150f * (i / 3)) : new Vector2(-825f + 150f * (i - 9), -250f);
+			kPlace.Add("UIAuraField/LightNode/Image_L" + (i + 1), kPos);
+			kPlace.Add("UIAuraField/LineNode/Image_Line" + (i + 1), kPos);
+		}
+		return kPlace;
+	}
 
 	private readonly Dictionary<string, Stack<GameObject>> m_kPool = new Dictionary<string, Stack<GameObject>>();
 	private GameObject m_kRoot;
@@ -53,6 +79,9 @@ public class ObjectPool
 			foreach (var kNode in m_kLayout)
 				if (kNode.Key.StartsWith(name + "/"))
 					go.transform.Find(kNode.Key.Substring(name.Length + 1)).GetChild(kNode.Value - 1);
+			foreach (var kNode in m_kPlace)
+				if (kNode.Key.StartsWith(name + "/"))
+					((RectTransform)go.transform.Find(kNode.Key.Substring(name.Length + 1))).anchoredPosition = kNode.Value;
 		}
 		go.SetActive(true);
 		return go;

@@ -1,5 +1,6 @@
 // Stand-in for Unity's Android bridge (AndroidJavaObject, AndroidJavaClass, AndroidJavaRunnable). There is no
-// Java side here: calls are logged, and a call for a Java object gives another stand-in object.
+// Java side here: calls are logged, and a call for a Java object gives another stand-in object. The activity's
+// doRestart (AndroidHelper.RestartApp) ends the program: a console host has no launcher to start it again.
 using System;
 
 namespace UnityEngine
@@ -12,7 +13,15 @@ namespace UnityEngine
 
 		public AndroidJavaObject(string className, params object[] args) { m_kName = className; }
 
-		public void Call(string methodName, params object[] args) { Log(methodName, args); }
+		public void Call(string methodName, params object[] args)
+		{
+			Log(methodName, args);
+			if (methodName == "doRestart")
+			{
+				Debug.Log("[AndroidJava] restart: the console host ends; start the program again");
+				Application.Quit();
+			}
+		}
 
 		public ReturnType Call<ReturnType>(string methodName, params object[] args) { Log(methodName, args); return Result<ReturnType>(methodName); }
 
