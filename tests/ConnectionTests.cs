@@ -8,23 +8,13 @@ using Xunit;
 
 public class ConnectionTests
 {
-    private static void RegisterAndEnterTheMainMenu(Game kGame, string kName)
-    {
-        kGame.Do("click UILoginUserName/Button_Register", "UILoginRegisterUserName/Button_Register");
-        kGame.Do("type UILoginRegisterUserName/InputField_UserName " + kName);
-        kGame.Do("type UILoginRegisterUserName/InputField_Password secret03");
-        kGame.Do("type UILoginRegisterUserName/InputField_Password2 secret03");
-        kGame.Do("click UILoginRegisterUserName/Button_Register", "UILoginAreaSelect/Button_Login");
-        kGame.Do("click UILoginAreaSelect/Button_Login", "UIMainMenu/Text_RoleName");
-    }
-
     // In the main menu the server closes every connection (`drop`): with no heartbeat reply for over two intervals the
     // client reconnects to the game gateway (1203 -> 1204) and is back in the main menu.
     [Fact]
     public void AfterTheServerDropsTheConnectionTheClientReconnectsToTheMainMenu()
     {
         using Game kGame = new Game();
-        RegisterAndEnterTheMainMenu(kGame, "player03");
+        kGame.Register("player03", "UIMainMenu/Text_RoleName");
         kGame.SendServer("drop");
         kGame.WaitFor("断开GameGateway");
         kGame.WaitFor("未收到心跳");
@@ -41,7 +31,7 @@ public class ConnectionTests
     {
         const string kRound = "UISub_Fight_Top/Text_Round";
         using Game kGame = new Game();
-        RegisterAndEnterTheMainMenu(kGame, "player04");
+        kGame.Register("player04", "UIMainMenu/Text_RoleName");
         // The first-time quiz answered right (answers 3, 2, 3, 1), so no tutorial fight.
         kGame.Do("click UIGuide_Question/Button_DaShen", "UIGuide_Question/Panel_Select/Child0");
         foreach (int iAnswer in new[] { 2, 1, 2, 0 })
@@ -65,10 +55,7 @@ public class ConnectionTests
         Assert.Contains(kRound + ": \"第一轮   战斗阶段\"", kScreen);
 
         kGame.RestartClient();
-        kGame.Do("type UILoginUserName/InputField_UserName player04");
-        kGame.Do("type UILoginUserName/InputField_Password secret03");
-        kGame.Do("click UILoginUserName/Button_Login", "UILoginAreaSelect/Button_Login");
-        kGame.Do("click UILoginAreaSelect/Button_Login", kRound);
+        kGame.LogIn("player04", kRound);
         Assert.Contains(kRound + ": \"第一轮", kGame.Show());
     }
 

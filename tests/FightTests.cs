@@ -15,12 +15,7 @@ public class FightTests
     private static Game EnterMainMenu(string kName)
     {
         Game kGame = new Game(true, SPEED);
-        kGame.Do("click UILoginUserName/Button_Register", "UILoginRegisterUserName/Button_Register");
-        kGame.Do("type UILoginRegisterUserName/InputField_UserName " + kName);
-        kGame.Do("type UILoginRegisterUserName/InputField_Password secret01");
-        kGame.Do("type UILoginRegisterUserName/InputField_Password2 secret01");
-        kGame.Do("click UILoginRegisterUserName/Button_Register", "UILoginAreaSelect/Button_Login");
-        kGame.Do("click UILoginAreaSelect/Button_Login", "UIGuide_Question/Button_DaShen");
+        kGame.Register(kName, "UIGuide_Question/Button_DaShen");
         kGame.Do("click UIGuide_Question/Button_DaShen");
         foreach (int iAnswer in new[] { 2, 1, 2, 0 })
         {

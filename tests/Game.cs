@@ -68,6 +68,26 @@ public sealed class Game : IDisposable
         return kProcess;
     }
 
+    /// <summary>Registers a new account (which logs in), picks the first area, then waits for the object NAME.</summary>
+    public void Register(string kName, string kAwaited)
+    {
+        Do("click UILoginUserName/Button_Register", "UILoginRegisterUserName/Button_Register");
+        Do("type UILoginRegisterUserName/InputField_UserName " + kName);
+        Do("type UILoginRegisterUserName/InputField_Password secret01");
+        Do("type UILoginRegisterUserName/InputField_Password2 secret01");
+        Do("click UILoginRegisterUserName/Button_Register", "UILoginAreaSelect/Button_Login");
+        Do("click UILoginAreaSelect/Button_Login", kAwaited);
+    }
+
+    /// <summary>Logs in to the account Register made, picks the first area, then waits for the object NAME.</summary>
+    public void LogIn(string kName, string kAwaited)
+    {
+        Do("type UILoginUserName/InputField_UserName " + kName);
+        Do("type UILoginUserName/InputField_Password secret01");
+        Do("click UILoginUserName/Button_Login", "UILoginAreaSelect/Button_Login");
+        Do("click UILoginAreaSelect/Button_Login", kAwaited);
+    }
+
     public void Send(string kLine)
     {
         m_kClient.StandardInput.WriteLine(kLine);

@@ -4,24 +4,10 @@ using Xunit;
 
 public class GuideTests
 {
-    // A new role (register, which logs in, then the area): the main menu opens the quiz on its first entry.
-    private static void NewRoleAtTheQuiz(Game kGame, string kName)
-    {
-        kGame.Do("click UILoginUserName/Button_Register", "UILoginRegisterUserName/Button_Register");
-        kGame.Do("type UILoginRegisterUserName/InputField_UserName " + kName);
-        kGame.Do("type UILoginRegisterUserName/InputField_Password secret01");
-        kGame.Do("type UILoginRegisterUserName/InputField_Password2 secret01");
-        kGame.Do("click UILoginRegisterUserName/Button_Register", "UILoginAreaSelect/Button_Login");
-        kGame.Do("click UILoginAreaSelect/Button_Login", "UIGuide_Question/Button_DaShen");
-    }
-
     private static void LogInAgain(Game kGame, string kName)
     {
         kGame.RestartClient();
-        kGame.Do("type UILoginUserName/InputField_UserName " + kName);
-        kGame.Do("type UILoginUserName/InputField_Password secret01");
-        kGame.Do("click UILoginUserName/Button_Login", "UILoginAreaSelect/Button_Login");
-        kGame.Do("click UILoginAreaSelect/Button_Login", "UIMainMenu/Button_Start");
+        kGame.LogIn(kName, "UIMainMenu/Button_Start");
         kGame.Do("wait 2");
     }
 
@@ -50,7 +36,7 @@ public class GuideTests
     public void QuizThenTutorialFightToItsEndCompletesTheGuide()
     {
         using Game kGame = new Game();
-        NewRoleAtTheQuiz(kGame, "tutor01");
+        kGame.Register("tutor01", "UIGuide_Question/Button_DaShen");  // a new role meets the quiz on its first main menu
         kGame.Do("click UIGuide_Question/Button_MengXin", "UIDialogue");
         Assert.Contains("UIGuide_FightCommon/Text_Top_Des: \"开始游戏\"", TapThroughDialogue(kGame));
         kGame.Do("drag UIGuide_FightCommon/Fx_ui_zhiyin", "UIAuraField");
@@ -97,7 +83,7 @@ public class GuideTests
     public void QuizRightAnswersSkipTheTutorialFightAWrongOneLeadsToIt(int iWrongQuestion)
     {
         using Game kGame = new Game();
-        NewRoleAtTheQuiz(kGame, "quizzer" + iWrongQuestion);
+        kGame.Register("quizzer" + iWrongQuestion, "UIGuide_Question/Button_DaShen");  // a new role meets the quiz on its first main menu
         kGame.Do("click UIGuide_Question/Button_DaShen");
         foreach (Config_GuideQuestion_Object kQuestion in Config_GuideQuestion.Instance.m_kAllObject.Values.OrderBy(q => q.iID))
         {
