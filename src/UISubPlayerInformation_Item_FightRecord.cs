@@ -120,12 +120,11 @@ public class UISubPlayerInformation_Item_FightRecord : UISubBase
 
         if (UserManager.Instance.m_kFightRecordCacheDic.ContainsKey(m_kFightLogicID))
         {
-            // The current game state is ended before the switch to the playback state. If
-            // ChangeGameState returns no GameStateFightPlayBack, the method returns and nothing is
-            // started.
+            // The current game state is ended before the switch to the playback state, which is
+            // forced so that the new state is returned and started with the record.
             GameManager.Instance.m_kGameState.End();
             ST_FIGHT_RECORD_DETAILED_DATA kFightRecordInfo = UserManager.Instance.m_kFightRecordCacheDic[m_kFightLogicID];
-            var kPlayBackState = GameManager.Instance.ChangeGameState(GAME_STATE.FightPlayBack) as GameStateFightPlayBack;
+            var kPlayBackState = GameManager.Instance.ChangeGameState(GAME_STATE.FightPlayBack, true) as GameStateFightPlayBack;
             if (kPlayBackState == null) return;
             kPlayBackState.Start(kFightRecordInfo);
         }

@@ -89,10 +89,10 @@ public class ServerData
 		{
 			Level = 1,
 			ScoreRaceEloScroe = 1000,
-			UserSetting = new ST_USER_SETTING(),
+			UserSetting = new ST_USER_SETTING { AutoResolveLotterySkill = (int)FIGHT_SKILL_QUALITY.Gray },
 			CareerInfo = new ST_CAREER_INFO(),
 		};
-		kData.AssetItemList.Add(new ST_ROLE_ASSET_ITEM { ConfigID = 101, ItemCount = 1000 });
+		kData.AssetItemList.Add(new ST_ROLE_ASSET_ITEM { ConfigID = 101, ItemCount = 5000 });
 		kData.AssetItemList.Add(new ST_ROLE_ASSET_ITEM { ConfigID = 102, ItemCount = 100 });
 		kData.AssetItemList.Add(new ST_ROLE_ASSET_ITEM { ConfigID = 103, ItemCount = 0 });
 		return kData;

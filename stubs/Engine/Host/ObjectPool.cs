@@ -21,6 +21,9 @@ public class ObjectPool
 		// The owned-skill screen's own pieces counter (one blank child), beside the one in its detail panel, which
 		// its ReferenceCollector would find otherwise.
 		{ "UIMainOwnerSkill/UISub_Common_SkillPieces", 1 },
+		// An achievement tile's name and count lie on its background, hidden with it on an empty tile.
+		{ "UISubAchievementListIconFrame/Image_BK/Text_Name", 1 },
+		{ "UISubAchievementListIconFrame/Image_BK/Text_Count", 1 },
 	};
 
 	/// <summary>
@@ -41,6 +44,9 @@ public class ObjectPool
 		}
 		return kPlace;
 	}
+
+	/// <summary>Dropdowns whose prefab holds a first option ("all") that the game's code reads: the handbook's filters.</summary>
+	private static readonly string[] m_kFirstOption = { "UIHandBook/Dropdown_Sect", "UIHandBook/Dropdown_SkillType" };
 
 	private readonly Dictionary<string, Stack<GameObject>> m_kPool = new Dictionary<string, Stack<GameObject>>();
 	private GameObject m_kRoot;
@@ -79,6 +85,9 @@ public class ObjectPool
 			foreach (var kNode in m_kLayout)
 				if (kNode.Key.StartsWith(name + "/"))
 					go.transform.Find(kNode.Key.Substring(name.Length + 1)).GetChild(kNode.Value - 1);
+			foreach (string kPath in m_kFirstOption)
+				if (kPath.StartsWith(name + "/"))
+					go.transform.Find(kPath.Substring(name.Length + 1)).GetComponent<UnityEngine.UI.Dropdown>().options.Add(new UnityEngine.UI.Dropdown.OptionData());
 			foreach (var kNode in m_kPlace)
 				if (kNode.Key.StartsWith(name + "/"))
 					((RectTransform)go.transform.Find(kNode.Key.Substring(name.Length + 1))).anchoredPosition = kNode.Value;
