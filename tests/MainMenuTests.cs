@@ -11,12 +11,7 @@ public class MainMenuTests
     private static Game LogIn(string kName, int iSpeed = 1)
     {
         Game kGame = new Game(true, iSpeed);
-        kGame.Do("click UILoginUserName/Button_Register", "UILoginRegisterUserName/Button_Register");
-        kGame.Do("type UILoginRegisterUserName/InputField_UserName " + kName);
-        kGame.Do("type UILoginRegisterUserName/InputField_Password secret01");
-        kGame.Do("type UILoginRegisterUserName/InputField_Password2 secret01");
-        kGame.Do("click UILoginRegisterUserName/Button_Register", "UILoginAreaSelect/Button_Login");
-        kGame.Do("click UILoginAreaSelect/Button_Login", "UIGuide_Question/Button_DaShen");
+        kGame.Register(kName, "UIGuide_Question/Button_DaShen");
         return kGame;
     }
 
@@ -244,12 +239,7 @@ public class MainMenuTests
         kGame.Do("click UIMainMenu/Button_Setting", "UISetting/Button_SwitchAccount");
         kGame.Do("click UISetting/Button_SwitchAccount", "UILoginUserName/Button_Register");
         kGame.Do("wait 1");
-        kGame.Do("click UILoginUserName/Button_Register", "UILoginRegisterUserName/Button_Register");
-        kGame.Do("type UILoginRegisterUserName/InputField_UserName ranker02");
-        kGame.Do("type UILoginRegisterUserName/InputField_Password secret01");
-        kGame.Do("type UILoginRegisterUserName/InputField_Password2 secret01");
-        kGame.Do("click UILoginRegisterUserName/Button_Register", "UILoginAreaSelect/Button_Login");
-        kGame.Do("click UILoginAreaSelect/Button_Login", "UIGuide_Question/Button_DaShen");
+        kGame.Register("ranker02", "UIGuide_Question/Button_DaShen");
         ClearGuide(kGame, "Heroranker02");
 
         kGame.Do("click UIMainMenu/Button_RankingList", "UIMainRankList/ViewContent/Item1");
