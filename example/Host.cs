@@ -32,21 +32,6 @@ public static class Host
         Launch.Start();
     }
 
-    /// <summary>Runs frames until the condition holds or the seconds of game time run out; returns the condition.</summary>
-    public static bool RunUntil(Func<bool> kCondition, float fSeconds)
-    {
-        for (float t = 0; t < fSeconds && !EngineLoop.QuitRequested; t += 1 / 30f)
-        {
-            if (kCondition())
-            {
-                return true;
-            }
-            EngineLoop.Frame(1 / 30f);
-            System.Threading.Thread.Sleep(1);
-        }
-        return kCondition();
-    }
-
     /// <summary>Carries out one typed line; returns what it prints.</summary>
     public static string Execute(string kLine)
     {
