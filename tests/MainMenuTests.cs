@@ -49,6 +49,20 @@ public class MainMenuTests
         kGame.Do("wait 1");
     }
 
+    // A draw, as far as its report: a rare card is first shown alone over the hidden report
+    // (UIMainLotterySkill_Report_Hint), and each click shows the next until the report is back.
+    private static void Draw(Game kGame, string kButton)
+    {
+        kGame.Do("click " + kButton);
+        kGame.Do("wait 1");
+        while (kGame.Show().Contains("[UIMainLotterySkill_Report_Hint]"))
+        {
+            kGame.Do("click UIMainLotterySkill_Report_Hint");
+            kGame.Do("wait 0.5");
+        }
+        kGame.Do("wait 0.1", "UIMainLotterySkill_Report/Panel_SafeArea");
+    }
+
     private static string Value(string kScreen, string kPath)
     {
         return Regex.Match(kScreen, Regex.Escape(kPath) + ": \"([^\"]*)\"").Groups[1].Value;
@@ -75,11 +89,11 @@ public class MainMenuTests
     {
         using Game kGame = EnterMainMenu("lottery01");
         kGame.Do("click UIMainMenu/Button_LotterySkill", "UIMainLotterySkill/Button_Ownerskill");
-        kGame.Do("click UIMainLotterySkill_Pool/Button_LotterySkill_One#1", "UIMainLotterySkill_Report/Panel_SafeArea");
+        Draw(kGame, "UIMainLotterySkill_Pool/Button_LotterySkill_One#1");
         List<string> kDrawn = Values(kGame.Show(), "UIMainLotterySkill_Report/Content_GatherSkills/UISub_Common_SkillCard/Text_Name");
         Assert.Single(kDrawn);
         kGame.Do("click UIMainLotterySkill_Report/Panel_SafeArea");
-        kGame.Do("click UIMainLotterySkill_Pool/Button_LotterySkill_Multi#1", "UIMainLotterySkill_Report/Panel_SafeArea");
+        Draw(kGame, "UIMainLotterySkill_Pool/Button_LotterySkill_Multi#1");
         kGame.Do("wait 0.5");
         List<string> kFive = Values(kGame.Show(), "UIMainLotterySkill_Report/Content_GatherSkills/UISub_Common_SkillCard/Text_Name");
         Assert.Equal(5, kFive.Count);
@@ -91,7 +105,7 @@ public class MainMenuTests
 
         kGame.Do("toggle UIMainLotterySkill/Toggle_TransExp on");
         kGame.Do("wait 0.5");
-        kGame.Do("click UIMainLotterySkill_Pool/Button_LotterySkill_One#1", "UIMainLotterySkill_Report/Panel_SafeArea");
+        Draw(kGame, "UIMainLotterySkill_Pool/Button_LotterySkill_One#1");
         string kLast = Values(kGame.Show(), "UIMainLotterySkill_Report/Content_GatherSkills/UISub_Common_SkillCard/Text_Name").Single();
         kGame.Do("click UIMainLotterySkill_Report/Panel_SafeArea");
         kGame.Do("click UIMainLotterySkill/Button_Ownerskill", "UIMainOwnerSkill/Button_OpenPanel");
@@ -133,9 +147,9 @@ public class MainMenuTests
     {
         using Game kGame = EnterMainMenu("skills01");
         kGame.Do("click UIMainMenu/Button_LotterySkill", "UIMainLotterySkill/Button_Ownerskill");
-        kGame.Do("click UIMainLotterySkill_Pool/Button_LotterySkill_One#1", "UIMainLotterySkill_Report/Panel_SafeArea");
+        Draw(kGame, "UIMainLotterySkill_Pool/Button_LotterySkill_One#1");
         kGame.Do("click UIMainLotterySkill_Report/Panel_SafeArea");
-        kGame.Do("click UIMainLotterySkill_Pool/Button_LotterySkill_Multi#1", "UIMainLotterySkill_Report/Panel_SafeArea");
+        Draw(kGame, "UIMainLotterySkill_Pool/Button_LotterySkill_Multi#1");
         kGame.Do("click UIMainLotterySkill_Report/Panel_SafeArea");
         kGame.Do("click UIMainLotterySkill/Button_Return");
         kGame.Do("click UIMainMenu/Button_OwnerSkill", "UIMainOwnerSkill/Button_OpenPanel");
@@ -435,7 +449,7 @@ public class MainMenuTests
     {
         using Game kGame = EnterMainMenu("rules01");
         kGame.Do("click UIMainMenu/Button_LotterySkill", "UIMainLotterySkill/Button_Ownerskill");
-        kGame.Do("click UIMainLotterySkill_Pool/Button_LotterySkill_One#1", "UIMainLotterySkill_Report/Panel_SafeArea");
+        Draw(kGame, "UIMainLotterySkill_Pool/Button_LotterySkill_One#1");
         kGame.Do("click UIMainLotterySkill_Report/Panel_SafeArea");
         kGame.Do("click UIMainLotterySkill_Pool/Button_LotterySkill_Multi#3", "UISubTips_Log/Text");
         kGame.Do("wait 0.5");
