@@ -16,12 +16,7 @@ public class FightTests
     {
         Game kGame = new Game(true, SPEED);
         kGame.Register(kName, "UIGuide_Question/Button_DaShen");
-        kGame.Do("click UIGuide_Question/Button_DaShen");
-        foreach (int iAnswer in new[] { 2, 1, 2, 0 })
-        {
-            kGame.Do("click UIGuide_Question/Panel_Select/Child" + iAnswer);
-            kGame.Do("wait 0.5");
-        }
+        kGame.AnswerQuizRight();
         kGame.Do("wait 0.5", "UIMainMenu/Button_Start");
         return kGame;
     }

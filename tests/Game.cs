@@ -88,6 +88,17 @@ public sealed class Game : IDisposable
         Do("click UILoginAreaSelect/Button_Login", kAwaited);
     }
 
+    /// <summary>Answers the first main menu's quiz right, as a user clears it (the rename guide follows).</summary>
+    public void AnswerQuizRight()
+    {
+        Do("click UIGuide_Question/Button_DaShen");
+        foreach (int iAnswer in new[] { 2, 1, 2, 0 })
+        {
+            Do("click UIGuide_Question/Panel_Select/Child" + iAnswer);
+            Do("wait 1.2");
+        }
+    }
+
     public void Send(string kLine)
     {
         m_kClient.StandardInput.WriteLine(kLine);

@@ -18,12 +18,7 @@ public class MainMenuTests
     // Answer the quiz right, which opens the rename guide (the rename screen under a dialogue), and give the name.
     private static void ClearGuide(Game kGame, string kRoleName)
     {
-        kGame.Do("click UIGuide_Question/Button_DaShen");
-        foreach (int iAnswer in new[] { 2, 1, 2, 0 })
-        {
-            kGame.Do("click UIGuide_Question/Panel_Select/Child" + iAnswer);
-            kGame.Do("wait 1.2");
-        }
+        kGame.AnswerQuizRight();
         kGame.Do("wait 0.1", "UiMainRename/Button_Enter");
         kGame.Do("tap");
         kGame.Do("type UiMainRename/InputField " + kRoleName);
@@ -274,12 +269,7 @@ public class MainMenuTests
     public void RenameChangeHeroHeadIconAndFrame()
     {
         using Game kGame = LogIn("changer01");
-        kGame.Do("click UIGuide_Question/Button_DaShen");
-        foreach (int iAnswer in new[] { 2, 1, 2, 0 })
-        {
-            kGame.Do("click UIGuide_Question/Panel_Select/Child" + iAnswer);
-            kGame.Do("wait 1.2");
-        }
+        kGame.AnswerQuizRight();
         kGame.Do("wait 0.1", "UiMainRename/Button_Enter");
         kGame.Do("tap");
         kGame.Do("type UiMainRename/InputField ab");
