@@ -8,8 +8,9 @@ using Xunit;
 public class FightTests
 {
     // The fight's phases (30 s to get ready, 20 s of summary, rounds of 12 s and more) run this many times faster,
-    // on the server (--fight-speed) and in the example (--speed), so a fight ends within a short test.
-    private const int SPEED = 25;
+    // on the server (--fight-speed) and in the example (--speed), so a fight ends within a few minutes, while a ready
+    // phase (3 s) still leaves the shop's clicks several times the time they take.
+    private const int SPEED = 10;
 
     // Register, pick the area and answer the main menu's first quiz right (as a user clears it), so Start is free.
     private static Game EnterMainMenu(string kName)
@@ -74,8 +75,8 @@ public class FightTests
         kGame.Do("click Button_UnLock");
         kGame.Do("wait 0.2");
         Assert.Equal(iCoin - FightConfig.UPDATE_SHOP_COST - FightConfig.ENHANCE_EXP_COST, Coin(kGame.Show()));
-        kGame.Send("waitfor UIFight_RoleDead/Button_Confirm 120");
-        kGame.WaitFor("found UIFight_RoleDead/Button_Confirm");
+        kGame.Send("waitfor UIFight_RoleDead/Button_Confirm 300");
+        kGame.WaitFor("found UIFight_RoleDead/Button_Confirm", null, 300);
         kGame.Do("click UIFight_RoleDead/Button_Confirm", "UIFightAccount/Button_Close");
         Assert.Matches("UIFightAccount/.*Text_Ranking: \"[1-8]\"", kGame.Show());
         kGame.Do("click UIFightAccount/Button_Close", "UIMainMenu/Button_Start");

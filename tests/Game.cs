@@ -28,7 +28,8 @@ public sealed class Game : IDisposable
         m_iSpeed = iSpeed;
         if (bServer)
         {
-            m_kServer = Run("GameServer.dll", "--fight-speed " + iSpeed, _ => { });
+            // The server's draws repeat from one seed (--seed): each run draws the same cards, seeds and NPCs.
+            m_kServer = Run("GameServer.dll", "--fight-speed " + iSpeed + " --seed 1", _ => { });
             Thread.Sleep(500);
         }
         StartClient();
@@ -128,12 +129,12 @@ public sealed class Game : IDisposable
         }
     }
 
-    /// <summary>The next printed line holding the text, after what earlier waits read; fails after 60 seconds.</summary>
-    public string WaitFor(string kText, Action kThen = null)
+    /// <summary>The next printed line holding the text, after what earlier waits read; fails after the seconds.</summary>
+    public string WaitFor(string kText, Action kThen = null, int iSeconds = 60)
     {
         kThen?.Invoke();
         Stopwatch kClock = Stopwatch.StartNew();
-        while (kClock.Elapsed.TotalSeconds < 60)
+        while (kClock.Elapsed.TotalSeconds < iSeconds)
         {
             lock (m_kOutput)
             {

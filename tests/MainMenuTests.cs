@@ -109,16 +109,10 @@ public class MainMenuTests
         List<string> kOwned = OwnedNames(kScreen);
         string kPieces = Value(kScreen, "UIMainOwnerSkill/UISub_Common_SkillPieces/Text_SkillPieces");
         string kGold = Value(kScreen, "UIMainLotterySkill/UISub_Common_Gold/Text_Gold");
-        // The last card stays unless it is gray (the setting's quality): then it was resolved for 50 gold into pieces.
-        if (Config_Skill.Instance.m_kAllObject.Values.First(k => k.kName == kLast).iQuality == (int)FIGHT_SKILL_QUALITY.Gray)
-        {
-            Assert.True(kPieces != "0" && kGold == "1700", kScreen);
-        }
-        else
-        {
-            kDrawn.Add(kLast);
-            Assert.True(kPieces == "0" && kGold == "1750", kScreen);
-        }
+        // The server's seed gives this role training dummies only: the last card is gray (the setting's quality), so it
+        // was resolved for 50 gold into pieces.
+        Assert.Equal((int)FIGHT_SKILL_QUALITY.Gray, Config_Skill.Instance.m_kAllObject.Values.First(k => k.kName == kLast).iQuality);
+        Assert.True(kPieces != "0" && kGold == "1700", kScreen);
         Assert.Equal(kDrawn.OrderBy(k => k), kOwned.OrderBy(k => k));
 
         kGame.Do("click UIMainOwnerSkill/Button_Return");
@@ -137,6 +131,7 @@ public class MainMenuTests
     // The skills: the owned list sorted by quality, a skill's detail, stage up with a card of the same skill
     // (1209 -> 1213), lock (1238 -> 1239), resolve the others into pieces (1224 -> 1225), level up with them
     // (1222 -> 1223): the detail shows the new level, and so does the next login.
+    // The server's seed gives this role six training dummies of one kind: four are resolved.
     [Fact]
     public void SortStageUpLockResolveAndLevelUpSkills()
     {
@@ -181,9 +176,9 @@ public class MainMenuTests
         kGame.Do("click UIMainResolveSkill/Button_AutoPush");
         kGame.Do("click UIMainResolveSkill/Button_Resolve_Glod");
         kGame.Do("wait 2");
+        Assert.Equal("40", Value(kGame.Show(), "UIMainResolveSkill/Text_SkillPieces"));
         kGame.Do("click UIMainResolveSkill/Button_Return");
         kGame.Do("wait 0.5");
-        Assert.NotEqual("0", Value(kGame.Show(), "UIMainOwnerSkill/UISub_Common_SkillPieces/Text_SkillPieces"));
 
         kGame.Do("click UISub_Common_DetailSkill/Button_LevelUp");
         kGame.Do("wait 1");
@@ -373,7 +368,7 @@ public class MainMenuTests
         using Game kGame = EnterMainMenu("viewer02", 25);
         kGame.Do("click UIMainMenu/Button_Start", "UIFight");
         kGame.Send("waitfor UIFight_RoleDead/Button_Confirm 150");
-        kGame.WaitFor("found UIFight_RoleDead/Button_Confirm");
+        kGame.WaitFor("found UIFight_RoleDead/Button_Confirm", null, 150);
         kGame.Do("click UIFight_RoleDead/Button_Confirm", "UIAchievementGather");
         Assert.Contains("UIAchievementGather/Text_Name: \"初战\"", kGame.Show());
         kGame.Do("wait 0.1", "UIFightAccount/Button_Close");

@@ -15,7 +15,6 @@ public partial class GameGateway
 	/// <summary>The roles matching, with the tick their matching began.</summary>
 	private readonly Dictionary<Role, long> m_kMatchingDict = new Dictionary<Role, long>();
 	private long m_iNextFightLogicID = 1;
-	private readonly System.Random m_kRandom = new System.Random();
 
 	/// <summary>Answers the request when it is one of these; false when it is not.</summary>
 	private bool onFightRequest(Session kSession, Role kRole, MessageID kOpCode, byte[] kBytes, int iOffset, int iCount)
@@ -111,7 +110,7 @@ public partial class GameGateway
 	{
 		Config_BattleFields_Object kField = Config_BattleFields.Instance.Get(kRole.m_iMatchingBattleID);
 		List<Role> kPlayerList = new List<Role> { kRole };
-		MG_CG_NOTIFY_FIGHT_START kStart = FightRoom.NewStartMessage(m_iNextFightLogicID++, kField, kPlayerList, ServerData.Instance.NewSeed(), m_kRandom);
+		MG_CG_NOTIFY_FIGHT_START kStart = FightRoom.NewStartMessage(m_iNextFightLogicID++, kField, kPlayerList, ServerData.Instance.NewSeed(), ServerData.Instance.m_kRandom);
 		FightRoom kRoom = new FightRoom(kStart, kPlayerList);
 		m_kFightRoomDict.Add(kRoom.FightLogicID, kRoom);
 		LoggerLib.Info($"fight {kRoom.FightLogicID}: battle {kStart.BattleID}, roles {string.Join(",", kStart.FightRoleList.Select(r => r.BaseInfo.RoleID))}");

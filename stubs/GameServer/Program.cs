@@ -1,7 +1,8 @@
 // Stand-in for the game's servers (not a rebuild of them): one console program running the login
 // gateway and the game gateway on 127.0.0.1.
-// Usage: GameServer [--login-port N] [--game-port M] [--fight-speed S]   (defaults 2001, fixed in the client, and 2002;
-// S: the fights' phases run S times faster than the battle field's lengths, default 1)
+// Usage: GameServer [--login-port N] [--game-port M] [--fight-speed S] [--seed R]   (defaults 2001, fixed in the client,
+// and 2002; S: the fights' phases run S times faster than the battle field's lengths, default 1; R: the server's draws
+// (session ids, the seeds of the roles' draws and of the fights, a fight's NPCs) repeat from this seed, default none)
 // Typed lines: `drop` closes every client connection, `mute` stops the heartbeat replies, `unmute` resumes them.
 using System;
 using System.Collections.Generic;
@@ -33,6 +34,8 @@ public static class Program
 				iGamePort = int.Parse(args[i + 1]);
 			else if (args[i] == "--fight-speed")
 				FightRoom.m_iSpeed = int.Parse(args[i + 1]);
+			else if (args[i] == "--seed")
+				ServerData.Instance.m_kRandom = new Random(int.Parse(args[i + 1]));
 		}
 
 		// All network continuations run on this thread, one after another, as in the client.

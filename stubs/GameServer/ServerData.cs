@@ -58,7 +58,8 @@ public class ServerData
 
 	// Player role ids start at 9999999 and up: the client builds a fight role below that as an NPC.
 	private long m_iNextRoleID = 10000000;
-	private readonly System.Random m_kRandom = new System.Random();
+	/// <summary>The server's draws (session ids, seeds, a fight's NPCs); the server's --seed fixes them.</summary>
+	public System.Random m_kRandom = new System.Random();
 
 	public Account CreateAccount(string kUserName, string kPassword)
 	{
