@@ -128,14 +128,18 @@ public class MainMenuTests
         Assert.Contains("UIMainLotterySkill/Toggle_TransExp: toggle on", kScreen);
     }
 
-    // The skills: the owned list sorted by quality, a skill's detail, stage up with a card of the same skill
-    // (1209 -> 1213), lock (1238 -> 1239), resolve the others into pieces (1224 -> 1225), level up with them
-    // (1222 -> 1223): the detail shows the new level, and so does the next login.
+    // The skills: the owned list (its own return leads back to the main menu) sorted by quality, a skill's detail,
+    // stage up with a card of the same skill (1209 -> 1213), lock (1238 -> 1239), resolve the others into pieces
+    // (1224 -> 1225), level up with them (1222 -> 1223): the detail shows the new level, and so does the next login.
     // The server's seed gives this role six training dummies of one kind: four are resolved.
     [Fact]
     public void SortStageUpLockResolveAndLevelUpSkills()
     {
         using Game kGame = EnterMainMenu("skills01");
+        kGame.Do("click UIMainMenu/Button_OwnerSkill", "UIMainOwnerSkill/Button_Return");
+        kGame.Do("click UIMainOwnerSkill/Button_Return");
+        kGame.Do("wait 0.5");
+        Assert.DoesNotContain("[UIMainOwnerSkill]", kGame.Show());
         kGame.Do("click UIMainMenu/Button_LotterySkill", "UIMainLotterySkill/Button_Ownerskill");
         Draw(kGame, "UIMainLotterySkill_Pool/Button_LotterySkill_One#1");
         kGame.Do("click UIMainLotterySkill_Report/Panel_SafeArea");
@@ -162,7 +166,7 @@ public class MainMenuTests
         kGame.Do("click UIMainSkillStageUp/Button_StageUp");
         // The stage-up screen closes itself after its animation; opened again it shows 4 stages left of 5.
         kGame.Do("wait 3");
-        Assert.Contains("UISub_Common_DetailSkill/Text_Ownerskill: \"5/200\"", kGame.Show());
+        Assert.Contains("UIMainOwnerSkill/Text_Ownerskill: \"5/200\"", kGame.Show());
         kGame.Do("click UISub_Common_DetailSkill/Button_StageUp", "UIMainSkillStageUp/Text_StageCount");
         string kScreen = kGame.Show();
         Assert.Contains("UIMainSkillStageUp/Text_StageCount: \"0/4\"", kScreen);
@@ -235,7 +239,9 @@ public class MainMenuTests
         Assert.DoesNotContain("UISubAchievement_ReceiveAward", kGame.Show());
     }
 
-    // The rank lists (1205 -> 1206, 1233 -> 1235, 1232 -> 1234) list the roles the server knows, the own one marked.
+    // The rank lists (1205 -> 1206, 1233 -> 1235, 1232 -> 1234) list the roles the server knows, the own one marked:
+    // each row shows its own role's name, rank and value, the header the viewer's (the second role, equal scores
+    // keep the order of registration).
     [Fact]
     public void TheRankListsListTheRoles()
     {
@@ -248,8 +254,11 @@ public class MainMenuTests
 
         kGame.Do("click UIMainMenu/Button_RankingList", "UIMainRankList/ViewContent/Item1");
         string kScreen = kGame.Show();
-        Assert.Equal(new[] { "Heroranker01", "Heroranker02" }, Values(kScreen, "UIMainRankList/ViewContent/Item[0-9]/Text_PlayerName").OrderBy(k => k));
-        Assert.Matches("UIMainRankList/Text_SelfRank: \"我的排名：[12]\"", kScreen);
+        Assert.Equal(new[] { "Heroranker01", "Heroranker02" }, Values(kScreen, "UIMainRankList/ViewContent/Item[0-9]/Text_PlayerName"));
+        Assert.Equal(new[] { "1", "段位：", "初学" }, new[] { "Text_Ranking", "Text_RankLabel", "Text_RankScore" }.Select(k => Value(kScreen, "UIMainRankList/ViewContent/Item0/" + k)));
+        Assert.Contains("UIMainRankList/Text_SelfRank: \"我的排名：2\"", kScreen);
+        Assert.Contains("UIMainRankList/Text_RankLabel: \"段位：\"", kScreen);
+        Assert.Contains("UIMainRankList/Text_RankScore: \"初学\"", kScreen);
         foreach (string kToggle in new[] { "Toggle_ChampionList", "Toggle_WinningList" })
         {
             kGame.Do("toggle UIMainRankList/" + kToggle + " on");

@@ -18,9 +18,6 @@ public class ObjectPool
 		{ "UIMainOwnerSkill/Panel_SortAndScreen/SubPanel_Quality", 8 },
 		{ "UIMainOwnerSkill/Panel_SortAndScreen/SubPanel_Ways", 8 },
 		{ "UIMainOwnerSkill/Panel_SortAndScreen/SubPanel_Sects", 8 },
-		// The owned-skill screen's own pieces counter (one blank child), beside the one in its detail panel, which
-		// its ReferenceCollector would find otherwise.
-		{ "UIMainOwnerSkill/UISub_Common_SkillPieces", 1 },
 		// An achievement tile's name and count lie on its background, hidden with it on an empty tile.
 		{ "UISubAchievementListIconFrame/Image_BK/Text_Name", 1 },
 		{ "UISubAchievementListIconFrame/Image_BK/Text_Count", 1 },

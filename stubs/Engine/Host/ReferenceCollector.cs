@@ -1,6 +1,7 @@
 // Stand-in for the host's ReferenceCollector: in a prefab it maps names to the prefab's objects. Here it finds the
-// object of that name in its GameObject's tree, and makes a placeholder child of that name when there is none
-// (the art, and so the real prefab, is missing).
+// object of that name in its GameObject's tree, short of the objects below a child that has a collector of its own
+// (a nested sub-screen holds its own objects), and makes a placeholder child of that name when there is none (the
+// art, and so the real prefab, is missing).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -19,7 +20,9 @@ public class ReferenceCollector : MonoBehaviour
 				var child = t.GetChild(i);
 				if (child.gameObject.name == key)
 					return child.gameObject;
-				queue.Enqueue(child);
+				// GetComponents: looking must not add a collector to a placeholder, as GetComponent would.
+				if (child.gameObject.GetComponents<ReferenceCollector>().Length == 0)
+					queue.Enqueue(child);
 			}
 		}
 		var go = GameObject.CreatePlaceholder(key);
