@@ -32,13 +32,8 @@ public class ConnectionTests
         const string kRound = "UISub_Fight_Top/Text_Round";
         using Game kGame = new Game();
         kGame.Register("player04", "UIMainMenu/Text_RoleName");
-        // The first-time quiz answered right (answers 3, 2, 3, 1), so no tutorial fight.
-        kGame.Do("click UIGuide_Question/Button_DaShen", "UIGuide_Question/Panel_Select/Child0");
-        foreach (int iAnswer in new[] { 2, 1, 2, 0 })
-        {
-            kGame.Do("click UIGuide_Question/Panel_Select/Child" + iAnswer);
-            kGame.Do("wait 2");
-        }
+        // The first-time quiz answered right, so no tutorial fight.
+        kGame.AnswerQuiz();
         kGame.Do("click UIMainMenu/Button_Start", kRound);
         kGame.SendServer("mute");
         kGame.WaitFor("未收到心跳");
@@ -69,10 +64,9 @@ public class ConnectionTests
         Publish(kSite, "1.0.1", "uiprefab 0123456789abcdef0123456789abcdef\naudio 11111111111111111111111111111111\n");
         File.WriteAllBytes(Path.Combine(kSite, "StreamingAssets", "uiprefab"), new byte[3000]);
         File.WriteAllBytes(Path.Combine(kSite, "StreamingAssets", "audio"), new byte[2000]);
-        Process kServer = Game.Run("UpdateServer.dll", "\"" + kSite + "\"", _ => { });
+        Process kServer = Game.RunServer("UpdateServer.dll", "\"" + kSite + "\"");
         try
         {
-            System.Threading.Thread.Sleep(500);
             using Game kGame = new Game(false);
             Assert.Contains("共有2个资源需要下载", kGame.Output);
 

@@ -17,7 +17,7 @@ public class FightTests
     {
         Game kGame = new Game(true, SPEED);
         kGame.Register(kName, "UIGuide_Question/Button_DaShen");
-        kGame.AnswerQuizRight();
+        kGame.AnswerQuiz();
         kGame.Do("wait 0.5", "UIMainMenu/Button_Start");
         return kGame;
     }

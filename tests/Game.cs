@@ -29,8 +29,7 @@ public sealed class Game : IDisposable
         if (bServer)
         {
             // The server's draws repeat from one seed (--seed): each run draws the same cards, seeds and NPCs.
-            m_kServer = Run("GameServer.dll", "--fight-speed " + iSpeed + " --seed 1", _ => { });
-            Thread.Sleep(500);
+            m_kServer = RunServer("GameServer.dll", "--fight-speed " + iSpeed + " --seed 1");
         }
         StartClient();
     }
@@ -69,6 +68,16 @@ public sealed class Game : IDisposable
         return kProcess;
     }
 
+    /// <summary>Starts a stand-in server; returns once it has printed its first line, which it prints when it listens
+    /// (the client connects once, at its launch).</summary>
+    public static Process RunServer(string kDll, string kArgs)
+    {
+        ManualResetEventSlim kListening = new ManualResetEventSlim();
+        Process kProcess = Run(kDll, kArgs, _ => kListening.Set());
+        Assert.True(kListening.Wait(30000), kDll + " printed nothing");
+        return kProcess;
+    }
+
     /// <summary>Registers a new account (which logs in), picks the first area, then waits for the object NAME.</summary>
     public void Register(string kName, string kAwaited)
     {
@@ -89,15 +98,39 @@ public sealed class Game : IDisposable
         Do("click UILoginAreaSelect/Button_Login", kAwaited);
     }
 
-    /// <summary>Answers the first main menu's quiz right, as a user clears it (the rename guide follows).</summary>
-    public void AnswerQuizRight()
+    /// <summary>Answers the first main menu's quiz as a user does, each question once it shows (a second after the
+    /// last answer), right but for the question of id iWrongQuestion (0: none); returns once the quiz has closed (all
+    /// right: the rename guide follows; one wrong: the dialogue before the tutorial fight).</summary>
+    public void AnswerQuiz(int iWrongQuestion = 0)
     {
         Do("click UIGuide_Question/Button_DaShen");
-        foreach (int iAnswer in new[] { 2, 1, 2, 0 })
+        foreach (Config_GuideQuestion_Object kQuestion in Config_GuideQuestion.Instance.m_kAllObject.Values.OrderBy(q => q.iID))
         {
+            ShowUntil(s => s.Contains("UIGuide_Question/Text_Des: \"" + kQuestion.kQuestion + "\""));
+            int iAnswer = kQuestion.iAnswerIndex - 1;
+            if (kQuestion.iID == iWrongQuestion)
+            {
+                iAnswer = (iAnswer + 1) % 4;
+            }
             Do("click UIGuide_Question/Panel_Select/Child" + iAnswer);
-            Do("wait 1.2");
         }
+        ShowUntil(s => !s.Contains("[UIGuide_Question]"));
+    }
+
+    /// <summary>Shows the screens until the condition holds of them, looking every 0.1 s for at most 30 s; returns them.</summary>
+    public string ShowUntil(Func<string, bool> kDone)
+    {
+        for (int i = 0; i < 300; i++)
+        {
+            string kScreen = Show();
+            if (kDone(kScreen))
+            {
+                return kScreen;
+            }
+            Do("wait 0.1");
+        }
+        Assert.Fail("the screens did not change as awaited\n" + Output);
+        return null;
     }
 
     public void Send(string kLine)

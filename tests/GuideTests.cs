@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -84,20 +83,8 @@ public class GuideTests
     {
         using Game kGame = new Game();
         kGame.Register("quizzer" + iWrongQuestion, "UIGuide_Question/Button_DaShen");  // a new role meets the quiz on its first main menu
-        kGame.Do("click UIGuide_Question/Button_DaShen");
-        foreach (Config_GuideQuestion_Object kQuestion in Config_GuideQuestion.Instance.m_kAllObject.Values.OrderBy(q => q.iID))
-        {
-            Assert.Contains("UIGuide_Question/Text_Des: \"" + kQuestion.kQuestion + "\"", kGame.Show());
-            int iAnswer = kQuestion.iAnswerIndex - 1;
-            if (kQuestion.iID == iWrongQuestion)
-            {
-                iAnswer = (iAnswer + 1) % 4;
-            }
-            kGame.Do("click UIGuide_Question/Panel_Select/Child" + iAnswer);
-            kGame.Do("wait 1.5");
-        }
+        kGame.AnswerQuiz(iWrongQuestion);
         string kScreen = kGame.Show();
-        Assert.DoesNotContain("[UIGuide_Question]", kScreen);
         if (iWrongQuestion == 0)
         {
             Assert.Contains("[UiMainRename]", kScreen);

@@ -18,7 +18,7 @@ public class MainMenuTests
     // Answer the quiz right, which opens the rename guide (the rename screen under a dialogue), and give the name.
     private static void ClearGuide(Game kGame, string kRoleName)
     {
-        kGame.AnswerQuizRight();
+        kGame.AnswerQuiz();
         kGame.Do("wait 0.1", "UiMainRename/Button_Enter");
         kGame.Do("tap");
         kGame.Do("type UiMainRename/InputField " + kRoleName);
@@ -165,8 +165,7 @@ public class MainMenuTests
         kGame.Do("click UIMainSkillStageUp/Content_Skills/Item0/Button_BK");
         kGame.Do("click UIMainSkillStageUp/Button_StageUp");
         // The stage-up screen closes itself after its animation; opened again it shows 4 stages left of 5.
-        kGame.Do("wait 3");
-        Assert.Contains("UIMainOwnerSkill/Text_Ownerskill: \"5/200\"", kGame.Show());
+        Assert.Contains("UIMainOwnerSkill/Text_Ownerskill: \"5/200\"", kGame.ShowUntil(s => !s.Contains("[UIMainSkillStageUp]")));
         kGame.Do("click UISub_Common_DetailSkill/Button_StageUp", "UIMainSkillStageUp/Text_StageCount");
         string kScreen = kGame.Show();
         Assert.Contains("UIMainSkillStageUp/Text_StageCount: \"0/4\"", kScreen);
@@ -179,8 +178,8 @@ public class MainMenuTests
         kGame.Do("click UIMainOwnerSkill/UISub_Common_SkillPieces/Button_AddSkillPieces", "UIMainResolveSkill/Button_AutoPush");
         kGame.Do("click UIMainResolveSkill/Button_AutoPush");
         kGame.Do("click UIMainResolveSkill/Button_Resolve_Glod");
-        kGame.Do("wait 2");
-        Assert.Equal("40", Value(kGame.Show(), "UIMainResolveSkill/Text_SkillPieces"));
+        // The resolve screen counts the pieces once its animation has carried them to it.
+        Assert.Equal("40", Value(kGame.ShowUntil(s => Value(s, "UIMainResolveSkill/Text_SkillPieces") != "0"), "UIMainResolveSkill/Text_SkillPieces"));
         kGame.Do("click UIMainResolveSkill/Button_Return");
         kGame.Do("wait 0.5");
 
@@ -273,7 +272,7 @@ public class MainMenuTests
     public void RenameChangeHeroHeadIconAndFrame()
     {
         using Game kGame = LogIn("changer01");
-        kGame.AnswerQuizRight();
+        kGame.AnswerQuiz();
         kGame.Do("wait 0.1", "UiMainRename/Button_Enter");
         kGame.Do("tap");
         kGame.Do("type UiMainRename/InputField ab");
