@@ -63,13 +63,7 @@ public class FightTests
         kGame.Do("wait 0.1", "UIFight/Button_FightReport");
         kGame.Do("click UIFight/Button_FightReport", "UIFightReport");
         // Round 2's shop opens by itself with the round's income: a refresh and experience are paid from it.
-        string kScreen = kGame.Show();
-        for (int i = 0; i < 100 && !kScreen.Contains("第二轮   准备阶段"); i++)
-        {
-            kGame.Do("wait 0.05");
-            kScreen = kGame.Show();
-        }
-        int iCoin = Coin(kScreen);
+        int iCoin = Coin(kGame.ShowUntil(s => s.Contains("第二轮   准备阶段")));
         kGame.Do("click Button_Refresh");
         kGame.Do("click Button_Exp");
         kGame.Do("click Button_UnLock");
