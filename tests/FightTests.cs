@@ -15,11 +15,12 @@ public class FightTests
     // Register, pick the area and answer the main menu's first quiz right (as a user clears it), so Start is free.
     private static Game EnterMainMenu(string kName)
     {
-        Game kGame = new Game(true, SPEED);
-        kGame.Register(kName, "UIGuide_Question/Button_DaShen");
-        kGame.AnswerQuiz();
-        kGame.Do("wait 0.5", "UIMainMenu/Button_Start");
-        return kGame;
+        return new Game(true, SPEED).Then(kGame =>
+        {
+            kGame.Register(kName, "UIGuide_Question/Button_DaShen");
+            kGame.AnswerQuiz();
+            kGame.Do("wait 0.5", "UIMainMenu/Button_Start");
+        });
     }
 
     // Start asks for a match (1165 -> 1168: the matching button with its timer); pressing it cancels (1166 -> 1169).

@@ -31,7 +31,25 @@ public sealed class Game : IDisposable
             // The server's draws repeat from one seed (--seed): each run draws the same cards, seeds and NPCs.
             m_kServer = RunServer("GameServer.dll", "--fight-speed " + iSpeed + " --seed 1");
         }
-        StartClient();
+        Then(kGame => kGame.StartClient());
+    }
+
+    /// <summary>
+    /// Runs kSteps in this game and returns it; when a step throws, the server and the example are stopped first, so no
+    /// later test talks to them.
+    /// </summary>
+    public Game Then(Action<Game> kSteps)
+    {
+        try
+        {
+            kSteps(this);
+            return this;
+        }
+        catch
+        {
+            Dispose();
+            throw;
+        }
     }
 
     private void StartClient()

@@ -10,9 +10,7 @@ public class MainMenuTests
     // Register (which logs in) and pick the area: the main menu with its first quiz.
     private static Game LogIn(string kName, int iSpeed = 1)
     {
-        Game kGame = new Game(true, iSpeed);
-        kGame.Register(kName, "UIGuide_Question/Button_DaShen");
-        return kGame;
+        return new Game(true, iSpeed).Then(kGame => kGame.Register(kName, "UIGuide_Question/Button_DaShen"));
     }
 
     // Answer the quiz right, which opens the rename guide (the rename screen under a dialogue), and give the name.
@@ -28,9 +26,7 @@ public class MainMenuTests
 
     private static Game EnterMainMenu(string kName, int iSpeed = 1)
     {
-        Game kGame = LogIn(kName, iSpeed);
-        ClearGuide(kGame, "Hero" + kName);
-        return kGame;
+        return LogIn(kName, iSpeed).Then(kGame => ClearGuide(kGame, "Hero" + kName));
     }
 
     // Settings' switch account, back to the login screen, and in again with the saved user.

@@ -69,6 +69,39 @@ public class NetworkTests
         Assert.Equal(new[] { "1165:0801" }, Receive(1, m_kFrameA[..3], m_kFrameA[3..]));
     }
 
+    // The peer's first packet is there before the client starts reading (the connect callback sends it), so it is
+    // handled inside the connection's start; its handler must find the connection's session to answer through.
+    [Fact]
+    public void APacketThatComesWithTheConnectionFindsItsSession()
+    {
+        SynchronizationContext kOld = SynchronizationContext.Current;
+        OneThreadSynchronizationContext kContext = new OneThreadSynchronizationContext();
+        SynchronizationContext.SetSynchronizationContext(kContext);
+        TcpListener kPeer = new TcpListener(IPAddress.Loopback, 0);
+        kPeer.Start();
+        try
+        {
+            using Network kNetwork = new Network();
+            using TcpClient kAccepted = new TcpClient();
+            Session kAnswered = null;
+            _ = kNetwork.AutoConnect(AppType.AT_Client, AppType.AT_GameGateway, NetworkProtocol.TCP, (IPEndPoint)kPeer.LocalEndpoint,
+                (s, from, to, op, bytes, offset, end) => kAnswered = kNetwork.GetAutoConnectedSession(),
+                s =>
+                {
+                    kAccepted.Client = kPeer.AcceptSocket();
+                    // On loopback the bytes are in the client's socket when the write returns.
+                    kAccepted.GetStream().Write(m_kFrameB);
+                }, null, null);
+            Pump(kContext, () => kAnswered != null, 5000);
+            Assert.NotNull(kAnswered);
+        }
+        finally
+        {
+            kPeer.Stop();
+            SynchronizationContext.SetSynchronizationContext(kOld);
+        }
+    }
+
     // A game-gateway reply goes by its opcode to its handler, which reads the body from offset to the end index.
     [Fact]
     public void GameGatewayDispatchReachesTheHandler()

@@ -69,7 +69,7 @@ namespace Common
 				return;
 			}
 
-			m_kAutoConnectedSession = StartSession(kChannel, kOnReceive);
+			StartSession(kChannel, kOnReceive, true);
 		}
 
 		/// <summary>
@@ -124,14 +124,22 @@ namespace Common
 					kChannel.Dispose();
 					return;
 				}
-				StartSession(kChannel, kOnReceive);
+				StartSession(kChannel, kOnReceive, false);
 			}
 		}
 
-		private Session StartSession(AChannel kChannel, Action<Session, AppType, AppType, short, byte[], int, int> kOnReceive)
+		/// <summary>
+		/// The session is known (and, for bAutoConnected, returned by GetAutoConnectedSession) before it
+		/// starts: packets already waiting are handled inside Start.
+		/// </summary>
+		private void StartSession(AChannel kChannel, Action<Session, AppType, AppType, short, byte[], int, int> kOnReceive, bool bAutoConnected)
 		{
 			Session kSession = new Session();
 			m_kSessions[kSession.Id] = kSession;
+			if (bAutoConnected)
+			{
+				m_kAutoConnectedSession = kSession;
+			}
 			try
 			{
 				kSession.Start(this, kChannel, kOnReceive);
@@ -140,7 +148,6 @@ namespace Common
 			{
 				LoggerLib.Error(e.ToString());
 			}
-			return kSession;
 		}
 
 		/// <summary>
