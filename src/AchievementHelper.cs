@@ -123,9 +123,15 @@ public static class AchievementHelper
         // entire request, so ExcuteAcceptAchievement should only run after this returns true.
         for (int i = 0; i < kAchieveList.Count; i++)
         {
-            // TryGetAchievementItem creates missing items, so this check never fails. An unknown
-            // ID instead gets an empty item and then fails the reach-count check or the config
-            // check.
+            // The config lookup comes before the item lookup, so an ID with no config is rejected
+            // without leaving an item behind.
+            Config_AchievementCondition_Object kObject = Config_AchievementCondition.Instance.Get(kAchieveList[i]);
+            if (kObject == null)
+            {
+                Common.LoggerLib.Error($"配置缺失 Config_AchievementCondition:{kAchieveList[i]}");
+                return false;
+            }
+            // TryGetAchievementItem creates missing items, so this check never fails.
             if (!TryGetAchievementItem(kUserAsset, kAchieveList[i], out var kAchievementItem))
             {
                 Common.LoggerLib.Error($"申请的成就不存在{kAchieveList[i]}");
@@ -134,14 +140,6 @@ public static class AchievementHelper
             if (kAchievementItem.IsAcceptReward)
             {
                 Common.LoggerLib.Error($"申请的成就已领取{kAchieveList[i]}");
-                return false;
-            }
-            // The config lookup comes after the item lookup, so an ID with no config still leaves
-            // an item behind before the claim is rejected.
-            Config_AchievementCondition_Object kObject = Config_AchievementCondition.Instance.Get(kAchieveList[i]);
-            if (kObject == null)
-            {
-                Common.LoggerLib.Error($"配置缺失 Config_AchievementCondition:{kAchieveList[i]}");
                 return false;
             }
             if (kAchievementItem.ReachCount < kObject.iReachCount)
@@ -157,11 +155,12 @@ public static class AchievementHelper
     /// </summary>
     static public bool ExcuteAcceptAchievement(UserAsset kUserAsset, Google.Protobuf.Collections.RepeatedField<int> kAchieveList)
     {
-        // The IsAcceptReward check is not repeated here, so calling this without
-        // CheckAcceptAchievement pays out again.
+        // Items already claimed, including IDs repeated in the list, are skipped here.
         for (int i = 0; i < kAchieveList.Count; i++)
         {
             if (!TryGetAchievementItem(kUserAsset, kAchieveList[i], out var kAchievementItem))
+                continue;
+            if (kAchievementItem.IsAcceptReward)
                 continue;
             Config_AchievementCondition_Object kObject = Config_AchievementCondition.Instance.Get(kAchieveList[i]);
             if (kObject == null) continue;
@@ -281,8 +280,8 @@ public static class AchievementHelper
         if (!m_kAchiConditionTypeDict.TryGetValue(AchievementType.StreakLoginDate, out var kList))
             return;
         // Counts how many adjacent entries in LoginDateList differ by exactly 1, starting from 1
-        // when the list is non-empty. For example, [10, 9, 8, 5, 4] gives 1 + 3 = 4. Non-adjacent
-        // runs are added together, and the list is assumed to be newest first.
+        // when the list is non-empty. For example, [10, 9, 8, 5, 4] gives 3. Counting stops at
+        // the first gap, and the list is assumed to be newest first.
         int iStreak = 0;
         if (kUserAsset.m_kRoleDetailedData.LoginDateList.Count > 0)
             iStreak = 1;
@@ -291,6 +290,10 @@ public static class AchievementHelper
             if (kUserAsset.m_kRoleDetailedData.LoginDateList[i - 1] - kUserAsset.m_kRoleDetailedData.LoginDateList[i] == 1)
             {
                 iStreak += 1;
+            }
+            else
+            {
+                break;
             }
         }
 
