@@ -60,6 +60,7 @@ public class AchievementManager
     private void AddAchiItem(ST_ROLE_ACHIEVEMENT_ITEM kAchievementItem)
     {
         Achievement_Child_Item kChildObj;
+        bool bWasComplete = false;
         // An existing entry is updated in place, keeping its config object.
         if (!m_kAchiItemDict.TryGetValue(kAchievementItem.ConfigID, out kChildObj))
         {
@@ -74,10 +75,14 @@ public class AchievementManager
             }
             m_kAchiItemDict.Add(kAchievementItem.ConfigID, kChildObj);
         }
+        else
+        {
+            bWasComplete = kChildObj.CheckComplete;
+        }
         kChildObj.IsAcceptReward = kAchievementItem.IsAcceptReward;
         kChildObj.iGatherTickTime = kAchievementItem.TickTime;
         kChildObj.iReachCount = kAchievementItem.ReachCount;
-        if (kChildObj.CheckComplete)
+        if (!bWasComplete && kChildObj.CheckComplete)
         {
             m_iAchiPoint += kChildObj.kObject.iPoint;
             // iLevel must be 1 to 5, since the medal array holds five counts, one per level.
