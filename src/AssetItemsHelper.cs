@@ -78,6 +78,7 @@ public static class AssetItemsHelper
             kRoleAssetItem.ItemCount = iAddCount;
             kUserAsset.m_kRoleDetailedData.AssetItemList.Add(kRoleAssetItem);
             kUserAsset.m_kConfigAssetItemDict.Add(iConfigID, kRoleAssetItem);
+            AchievementHelper.ExcuteAddRoleAssetItem(kUserAsset, iConfigID, iAddCount);
             Common.EventLib.Broadcast(UserHelper_Event.AddAssetItem, iConfigID, iAddCount);
             return true;
         }
