@@ -55,7 +55,7 @@ namespace Common
         [Description("Content-Encoding")]
         ContentEncoding,
 
-        [Description("Content-Langauge")]
+        [Description("Content-Language")]
         ContentLanguage,
 
         [Description("Content-Location")]
@@ -85,7 +85,7 @@ namespace Common
         [Description("Accept-Encoding")]
         AcceptEncoding,
 
-        [Description("Accept-Langauge")]
+        [Description("Accept-Language")]
         AcceptLanguage,
 
         [Description("Authorization")]
