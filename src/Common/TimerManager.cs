@@ -154,7 +154,7 @@ namespace Common
                 DateTime startTime = TimeZoneInfo.ConvertTime(new DateTime(1, 1, 1, 0, 0, 0, DateTimeKind.Utc), TimeZoneInfo.Local);
                 DateTime kCurrentDateTime = startTime.AddSeconds(Tick / 1000);
 
-                DateTime kCurrentUTC_P_Zero = TimeZoneInfo.ConvertTime(new DateTime(kCurrentDateTime.Year, kCurrentDateTime.Month, kCurrentDateTime.Day, 0, 0, 0, DateTimeKind.Utc), TimeZoneInfo.Local);
+                DateTime kCurrentUTC_P_Zero = kCurrentDateTime.Date;
 
                 // One day is 86400000 ms.
                 long iZeroTick = (long)kCurrentUTC_P_Zero.Ticks / 10000 + (long)1 * 24 * 60 * 60 * 1000;
@@ -199,7 +199,8 @@ namespace Common
 
             // A later weekday number below the earlier one means a Monday was crossed, e.g.
             // Saturday 6 then Tuesday 2.
-            if (daysBetween >= 7 || iFirstDayOfWeek > iSecondDayOfWeek)
+            if (daysBetween >= 7 || iFirstDayOfWeek > iSecondDayOfWeek
+                || (iFirstDayOfWeek == iSecondDayOfWeek && kFirstLocalTime.Date != kSecondLocalTime.Date))
             {
                 return false;
             }
