@@ -221,14 +221,18 @@ namespace Common
                             }
                             else if (payload_len_ex == 8)
                             {
-                                payload_len = packet.Bytes[0] << 24 |
-                                    packet.Bytes[1] << 16 |
-                                    packet.Bytes[2] << 8 |
-                                    packet.Bytes[3] |
-                                    packet.Bytes[4] << 24 |
+                                var high = packet.Bytes[0] | packet.Bytes[1] | packet.Bytes[2] | packet.Bytes[3];
+                                var low = (uint)(packet.Bytes[4] << 24 |
                                     packet.Bytes[5] << 16 |
                                     packet.Bytes[6] << 8 |
-                                    packet.Bytes[7];
+                                    packet.Bytes[7]);
+                                if (high != 0 || low > int.MaxValue)
+                                {
+                                    LoggerLib.Error("Client msg length error");
+
+                                    return false;
+                                }
+                                payload_len = (int)low;
                             }
 
                             state = ParserState.PacketMask;
