@@ -41,7 +41,7 @@ public class Config_Fates
         m_kAllObject.Add(2031, new Config_Fates_Object(new object[]{2031,3,103,"荡1",1,0,"dang",new List<int>{0,0,0,2},new List<int>{3300001,3300002},null}));
         m_kAllObject.Add(2032, new Config_Fates_Object(new object[]{2032,3,103,"荡2",2,0,"dang",new List<int>{0,0,0,3},new List<int>{3300003,3300004},null}));
         m_kAllObject.Add(2033, new Config_Fates_Object(new object[]{2033,3,103,"荡3",3,0,"dang",new List<int>{0,0,0,4},new List<int>{3300005,3300006},null}));
-        m_kAllObject.Add(2041, new Config_Fates_Object(new object[]{2041,4,104,"辅1",1,0,"fu",new List<int>{0,0,0,2},new List<int>{3400001,3300002},null}));
+        m_kAllObject.Add(2041, new Config_Fates_Object(new object[]{2041,4,104,"辅1",1,0,"fu",new List<int>{0,0,0,2},new List<int>{3400001,3400002},null}));
         m_kAllObject.Add(2042, new Config_Fates_Object(new object[]{2042,4,104,"辅2",2,0,"fu",new List<int>{0,0,0,3},new List<int>{3400003,3400004,3400007},null}));
         m_kAllObject.Add(2043, new Config_Fates_Object(new object[]{2043,4,104,"辅3",3,0,"fu",new List<int>{0,0,0,4},new List<int>{3400005,3400006,3400008},null}));
         m_kAllObject.Add(2051, new Config_Fates_Object(new object[]{2051,5,105,"平1",1,0,"ping",new List<int>{0,0,0,2},new List<int>{3500001,3500003},null}));
