@@ -479,9 +479,9 @@ public class Config_SkillEffect
 		// Element 10 here is 45, unlike the 40 used by the Wudang defence rows. The amount is 30
 		// flat points.
 		m_kAllObject.Add(4200004, new Config_SkillEffect_Object(new object[]{4200004,"内功防御增加","内功防御增加30点",107,1,null,2,10000,8,1,45,2,9,30,null,0}));
-		// This row has type code 101 and a flat amount of 30. The other fields match the previous
+		// This row has type code 105 and a flat amount of 30. The other fields match the previous
 		// row.
-		m_kAllObject.Add(4200005, new Config_SkillEffect_Object(new object[]{4200005,"招式防御增加","招式防御增加30点",101,1,null,2,10000,8,1,45,2,9,30,null,0}));
+		m_kAllObject.Add(4200005, new Config_SkillEffect_Object(new object[]{4200005,"招式防御增加","招式防御增加30点",105,1,null,2,10000,8,1,45,2,9,30,null,0}));
 		// 衡山加点 20220510
 		m_kAllObject.Add(4300001, new Config_SkillEffect_Object(new object[]{4300001,"招式攻击提高","招式攻击提高5%",102,1,null,2,10000,8,1,8,2,9,500,null,0}));
 		// Same values as the Kunlun first row (type 104, amount 500, which is 5%). It is stored
