@@ -76,7 +76,7 @@ public class FightGuideRoleItem : FightRoleItem
                     {
                         // Stops once every shop slot is filled, even if the script lists more
                         // cards.
-                        return true;
+                        break;
                     }
                     if(m_kShopCardList[i] < 100) 
                     {
