@@ -31,8 +31,8 @@ public class FightManager
     }
 
     /// <summary>
-    /// Playback mode is read once when the singleton is built; later game-state changes are not
-    /// seen.
+    /// Playback mode is read when the singleton is built and read again whenever the current round
+    /// is queried.
     /// </summary>
     public FightManager()
     {
@@ -264,6 +264,7 @@ public class FightManager
 
             // During playback the round comes from the record's viewing position instead of the
             // live match.
+            bGameStateFightPlayBack = GameManager.Instance.m_kGameState is GameStateFightPlayBack;
             if (bGameStateFightPlayBack)
             {
                 if (m_kFightRecord == null)
