@@ -631,7 +631,7 @@ public class FightRoleSkillItem : FightShopSkillItem
             {
                 continue;
             }
-            if (kDodgeEffect.RealEffectValue > iRandom)
+            if (kDodgeEffect.RealEffectValue <= iRandom)
             {
                 continue;
             }
