@@ -61,6 +61,7 @@ public class GameStateFightLoading : GameStateBase
         if (kFightMessageFirst.MessageType != Protocol.FIGHT_MESSAGE_TYPE.FmtFightStart)
         {
             LoggerLib.Error("协议错误 战斗消息第一条应该是开始");
+            m_kFightMessageList.Clear();
             return;
         }
 
@@ -82,6 +83,7 @@ public class GameStateFightLoading : GameStateBase
             if (m_kFightMessageList.Count < iCount)
             {
                 LoggerLib.Error("服务器战斗消息小于本地战斗消息数目");
+                m_kFightMessageList.Clear();
                 return;
             }
             while (iCount > 0)
@@ -94,8 +96,7 @@ public class GameStateFightLoading : GameStateBase
         // and End turns it back on.
         FightManager.Instance.m_kFightFloatWord.m_bEnable = false;
 
-        // Total used for the progress bar. If it is 0, the ratio divides by zero and yields NaN
-        // for one frame before the state ends.
+        // Total used for the progress bar. If it is 0, no progress is shown before the state ends.
         m_iMaxCount = m_kFightMessageList.Count;
     }
     public override void Update(float unscaledDeltaTime)
@@ -116,7 +117,8 @@ public class GameStateFightLoading : GameStateBase
         SimulatedSendMessage();
 
         // Progress runs from 0 to 1 as messages are consumed. For example, 3 left of 10 gives 0.7.
-        m_kUIFightLoading?.RefreshProgress((float)(m_iMaxCount - m_kFightMessageList.Count) / m_iMaxCount);
+        if (m_kFightMessageList != null && m_iMaxCount > 0)
+            m_kUIFightLoading?.RefreshProgress((float)(m_iMaxCount - m_kFightMessageList.Count) / m_iMaxCount);
     }
     public override void End()
     {
