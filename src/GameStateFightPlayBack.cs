@@ -58,7 +58,7 @@ public class GameStateFightPlayBack : GameStateBase
     }
 
     /// <summary>
-    /// Setting this also changes the global Unity time scale, which End does not reset.
+    /// Setting this also changes the global Unity time scale, which End resets to 1.
     /// </summary>
     public float PlaySpeed
     {
@@ -257,5 +257,8 @@ public class GameStateFightPlayBack : GameStateBase
 
         m_kUIFight_PlayBack?.End();
         m_kMessage = null;
+
+        m_bPause = false;
+        PlaySpeed = 1.0f;
     }
 }
