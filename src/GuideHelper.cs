@@ -58,7 +58,7 @@ public static class GuideHelper
     }
 
     /// <summary>
-    /// Always appends, even if an entry for the type already exists. The lookups above use the
+    /// Always adds a new entry at the front, even if an entry for the type already exists. The lookups above use the
     /// first match.
     /// </summary>
     public static bool ExcuteCompleteGuide(UserAsset kUserAsset, USER_GUIDE_TYPE kGuideType)
@@ -66,7 +66,7 @@ public static class GuideHelper
         ST_GUIDE_ITEM kGuideItem = new ST_GUIDE_ITEM();
         kGuideItem.GuideType = kGuideType;
         kGuideItem.IsComplete = true;
-        kUserAsset.m_kRoleDetailedData.GuideList.Add(kGuideItem);
+        kUserAsset.m_kRoleDetailedData.GuideList.Insert(0, kGuideItem);
         return true;
     }
 

@@ -21,10 +21,10 @@ public partial class GameGateway
 		}
 	}
 
-	/// <summary>Appends the guide, completed, to the role's GuideList (as the client's GuideHelper.ExcuteCompleteGuide does on the echo).</summary>
+	/// <summary>Puts the guide, completed, first in the role's GuideList (as the client's GuideHelper.ExcuteCompleteGuide does on the echo).</summary>
 	private void onReqCompleteGuide(Session kSession, Role kRole, MG_CG_REQ_COMPLETE_GUIDE kReq)
 	{
-		kRole.m_kDetailedData.GuideList.Add(new ST_GUIDE_ITEM { GuideType = kReq.GuideType, IsComplete = true });
+		kRole.m_kDetailedData.GuideList.Insert(0, new ST_GUIDE_ITEM { GuideType = kReq.GuideType, IsComplete = true });
 		LoggerLib.Info("guide complete " + kRole.m_iRoleID + " " + kReq.GuideType);
 		kSession.SendMessage((ushort)MessageID.GameServer_2_Client_RltCompleteGuide, new MG_CG_RLT_COMPLETE_GUIDE { GuideType = kReq.GuideType });
 	}
