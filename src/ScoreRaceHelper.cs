@@ -14,6 +14,12 @@ public static class ScoreRaceHelper
             return false;
         }
 
+        if (kRewardConfig.kAssetReward != null && kRewardConfig.kAssetReward.Count % 2 != 0)
+        {
+            LoggerLib.Error($"配置错误 Config_FightReward kAssetReward{iRewardConfigID}");
+            return false;
+        }
+
         //处理战报
         //战斗信息
         ST_ROLE_FIGHT_RECORD_ITEM kFightRecord = new ST_ROLE_FIGHT_RECORD_ITEM();
@@ -58,16 +64,9 @@ public static class ScoreRaceHelper
 
         UserHelper.ExcuteUpdateRoleExp(kUserAsset, kRewardConfig.iExp);
 
-        // The fight record, scores, rank and exp are already applied before this config check can
-        // return false.
+        // With no item reward list there is nothing more to add.
         if (kRewardConfig.kAssetReward == null)
-            return false;
-
-        if (kRewardConfig.kAssetReward.Count % 2 != 0)
-        {
-            LoggerLib.Error($"配置错误 Config_FightReward kAssetReward{iRewardConfigID}");
-            return false;
-        }
+            return true;
 
         for (int i = 0; i < kRewardConfig.kAssetReward.Count; i += 2)
         {
