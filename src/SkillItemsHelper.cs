@@ -327,7 +327,7 @@ public static class SkillItemsHelper
             return false;
         }
         // 卡牌1级
-        if(kSkillItem.Level <= 1 && kSkillItem.Exp <= 0 && kSkillItem.Stage <= 1)
+        if(kSkillItem.Level <= 0 && kSkillItem.Exp <= 0 && kSkillItem.Stage <= 0)
         {
             return false;
         }
@@ -454,9 +454,8 @@ public static class SkillItemsHelper
         int iPreviewResetCounts = GetResolveBaseCounts(kSkillItem, iAutoResolveTypeID);
         
         kSkillItem.Exp = 0;
-        // The loop stops at Level 1 and adds the full iMaxExp without the 0.8 discount, on top of
-        // GetResolveBaseCounts, which already counted the discounted levels 0..Level-1. Example:
-        // Level 3 with iMaxExp 100 at levels 1 and 2 adds 200 here.
+        // The loop stops at Level 1 and only lowers the level; GetResolveBaseCounts already
+        // counted the discounted levels 0..Level-1, so nothing is added here.
         while (kSkillItem.Level > 1)
         {
             kSkillItem.Level--;
@@ -469,7 +468,6 @@ public static class SkillItemsHelper
                 // this -1 into its sum.
                 return -1;
             }                
-            iPreviewResetCounts += skilllLevelUpConfig.iMaxExp;
         }
         
         // 是否有双倍重生创建

@@ -468,4 +468,26 @@ public class MainMenuTests
         Assert.Contains("UIMainResolveSkill/Text_ResolveCount: \"0/10\"", kScreen);
         Assert.DoesNotContain("Content_ResolveSkills/UISub_Common_SkillCard", kScreen);
     }
+
+    // A resolve for gold pays the card's own 20 pieces and each level below its level once, at 80%: level 3 adds
+    // 12 + 44 + 80 (of 15, 55 and 101), 156 pieces in all, on a role as the server keeps it. The role's draw for a
+    // double pay (41 in 100) is made to miss.
+    [Fact]
+    public void AResolvePaysEachLevelBelowTheCardsOnce()
+    {
+        Role kRole = ServerData.Instance.CreateAccount("resolve" + System.Guid.NewGuid().ToString("N").Substring(0, 4), "secret01").m_kRole;
+        Protocol.ST_ROLE_SKILL_ITEM kCard = new Protocol.ST_ROLE_SKILL_ITEM { LogicID = 1, ConfigID = 1001, Level = 3 };
+        kRole.m_kDetailedData.SkillItemList.Add(kCard);
+        kRole.InitUserAsset();
+        kRole.m_kUserAsset.m_kRandomSeed = new NoDouble();
+        Protocol.ST_ROLE_ASSET_ITEM kPieces = kRole.m_kUserAsset.m_kConfigAssetItemDict[AssetItemsHelper.m_iSkillPieces];
+        long iPieces = kPieces.ItemCount;
+        Assert.Equal(156, SkillItemsHelper.ExcuteResolveSkillItem(kRole.m_kUserAsset, kCard, 0));
+        Assert.Equal(iPieces + 156, kPieces.ItemCount);
+    }
+
+    private sealed class NoDouble : System.Random
+    {
+        public override int Next(int iMinValue, int iMaxValue) { return iMaxValue - 1; }
+    }
 }
