@@ -154,10 +154,9 @@ public class UISubPlayerInformation_SelfInformation : UISubBase
         var strHeadFrameModelname = Config_PlayerCharacterAsset_Frame.Instance.Get(kSelfInfo.CharacterFrameID)?.kAssetName;
         if (strHeadFrameModelname != null)
         {
-            // The frame sprite reuses the head-pic variable, so the portrait image below receives
-            // the frame sprite when a frame exists, and the head icon otherwise.
-            ImageHeadPicSprite = UIManager.Instance.GetImageSprite(strHeadFrameModelname, "dynui_playerpic");
-            m_kRcScript.Get("Image_HeadFrame").transform.GetComponent<Image>().sprite = ImageHeadPicSprite;
+            // The frame sprite uses its own variable, so the portrait image below keeps the head icon.
+            Sprite ImageHeadFrameSprite = UIManager.Instance.GetImageSprite(strHeadFrameModelname, "dynui_playerpic");
+            m_kRcScript.Get("Image_HeadFrame").transform.GetComponent<Image>().sprite = ImageHeadFrameSprite;
         }
 
         //--立绘
@@ -185,12 +184,13 @@ public class UISubPlayerInformation_SelfInformation : UISubBase
         int iNowRank = UserManager.Instance.m_kUserAsset.ScoreRaceRank;
         int RankCount = Config_ScoreRaceRank.Instance.m_kAllObject.Count;
         int iRankScore = UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.ScoreRaceRankScore;
-        // This needs a config entry for the next rank, so the top rank has no entry to read.
+        // At the top rank there is no next entry, so the bar ends at the player's own score, one
+        // above the rank's base at least.
         // Progress inside the stage is computed relative to the current rank's base score. For
         // example, a base of 100, next 200 and score 150 gives 50/100 and a bar width of 60 out of
         // 120.
-        int iNextRankScore = Config_ScoreRaceRank.Instance.Get(iNowRank + 1).iScore;
         var iScore = Config_ScoreRaceRank.Instance.Get(iNowRank);
+        int iNextRankScore = Config_ScoreRaceRank.Instance.Get(iNowRank + 1)?.iScore ?? Math.Max(iRankScore, iScore.iScore + 1);
         var sprite = UIManager.Instance.GetImageSprite(iScore.kLargeIcon, "dynui_common");
         m_kRcScript.Get("Image_NowRank").GetComponent<Image>().sprite = sprite;
         m_kRcScript.Get("Text_NowRank").GetComponent<Text>().text = $"{iScore.kLargeName}";
