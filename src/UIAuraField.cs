@@ -199,7 +199,7 @@ public class UIAuraField : UIBase
         {
             AudioManager.Instance.PlayAudioEffect("Yinxiao_ui03", (int)AUDIO_TYPE.UI);
         }
-        SwitchMainPanel(FightManager.Instance.GetFightRoleItem(UserManager.Instance.RoleLogicID).m_iCurrentHP >= 0);
+        SwitchMainPanel(FightManager.Instance.GetFightRoleItem(UserManager.Instance.RoleLogicID).m_iCurrentHP > 0);
         DisPlayerInfo();
     }
 
@@ -1005,7 +1005,7 @@ public class UIAuraField : UIBase
         tweenerCore.AppendInterval(wait - 0.8f);
         tweenerCore.AppendCallback(() =>
         {
-            if (UIFight.m_iRolelogicID != iRoleLogicId)
+            if (UIFight.m_iRolelogicID != iRoleLogicId || m_kUISub_Fight_Top == null)
             {
                 return;
             }
@@ -1024,7 +1024,7 @@ public class UIAuraField : UIBase
         tweenerCore.AppendInterval(dur);
         tweenerCore.AppendCallback(() =>
         {
-            if (UIFight.m_iRolelogicID != iRoleLogicId)
+            if (UIFight.m_iRolelogicID != iRoleLogicId || m_kUISub_Fight_Top == null)
             {
                 return;
             }
