@@ -78,6 +78,7 @@ public class UIAuraField_EndAnim : UIBase
         }
 
         Sequence s0 = DOTween.Sequence();
+        m_kAnimSeq = s0;
         s0.AppendInterval(delay);
         s0.AppendCallback(() =>
         {
@@ -93,7 +94,7 @@ public class UIAuraField_EndAnim : UIBase
                 // Three blendable tweens add together: the InQuint move reaches the target, while
                 // the two opposite vertical moves cancel at the end (e.g. dis=200: -200 linear
                 // plus +200 OutQuart), so only the path bows, never the endpoint.
-                effect.transform.DOBlendableMoveBy(tar - effect.transform.localPosition, dur).SetEase(Ease.InQuint);
+                effect.transform.DOBlendableLocalMoveBy(tar - effect.transform.localPosition, dur).SetEase(Ease.InQuint);
 
                 int dis = UnityEngine.Random.Range(-500, 500);
                 effect.transform.DOBlendableLocalMoveBy(new Vector3(0, -dis, 0), dur);
@@ -119,12 +120,20 @@ public class UIAuraField_EndAnim : UIBase
     /// </summary>
     public override void End()
     {
+        if (m_kAnimSeq != null)
+        {
+            m_kAnimSeq.Kill();
+            m_kAnimSeq = null;
+        }
+
         base.End();
 
         EffectManager.Instance.ClearEffect("Fx_ui_equip_tuowei");
     }
 
     private GameObject m_kLineNode;
+
+    private Sequence m_kAnimSeq;
 
     public long m_iPlayerlogicID = UserManager.Instance.RoleLogicID;
 
