@@ -206,6 +206,10 @@ public class UIDialogue : UIBase
                 m_kDialogueItemList.Add(i);
             }
         }
+        if (m_kDialogueItemList.Count == 0)
+        {
+            return;
+        }
         updateDialogueContent();
     }
 
