@@ -79,8 +79,8 @@ public class UIFight_Scene : UISubBase
         FightRecordRoundItem kFightRecordRoundItem = FightManager.Instance.m_kFightRecord.m_kFightRecordRoundItemList[FightManager.Instance.FightCurrentRound - 1];
         FightRecordRoleItem kfightRecordRoleItem = kFightRecordRoundItem.GetFightRecordRoleItem(m_iRoleLogicId);
 
-        // kfightRecordRoleItem is not null-checked here, unlike in ResetSpineByReport.
-        if (kfightRecordRoleItem.m_RoleLogicID != iRoleLogicID && kfightRecordRoleItem.m_kAgainstRoleID != iRoleLogicID)
+        // kfightRecordRoleItem is null-checked here, as in ResetSpineByReport.
+        if (kfightRecordRoleItem == null || (kfightRecordRoleItem.m_RoleLogicID != iRoleLogicID && kfightRecordRoleItem.m_kAgainstRoleID != iRoleLogicID))
         {
 
             return;//RoleLogicId not is current scene 
