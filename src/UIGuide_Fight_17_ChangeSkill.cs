@@ -23,6 +23,12 @@ public class UIGuide_Fight_17_ChangeSkill : UIGuide_FightCommon
             return;
         }
         m_iCurrentSelectAuraindex = GetBenchAuraKongFu();
+        if (m_iCurrentSelectAuraindex == -1)
+        {
+            End();
+            UIManager.Instance.CreateUI<UIGuide_Fight_18_SellCard>(UI_LAYOUT.Top);
+            return;
+        }
         SetHandPos(m_kUIAuraField.m_kAuraKongFuDic[m_iCurrentSelectAuraindex].GetPostion(), true);
         m_kUIObject.SetActive(false);
         UIManager.Instance.CreateUI<UIDialogue>(UI_LAYOUT.Normal, 200119, DIALOGUE_TYPE.Guide, "").Action_DialogueEnd = () =>
