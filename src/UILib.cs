@@ -196,10 +196,17 @@ public static class UILib
 
         for (int i = 0; i < arrNumCh.Length; i++)
         {
-            // Digits are written with their unit even when zero is skipped, so 105 becomes "一百五"
-            // and 100 becomes "一百"; arrNum is not used.
+            // Zero digits are skipped along with their unit, and zeros before a non-zero digit
+            // read "零", so 105 becomes "一百零五" and 100 becomes "一百"; arrNum is not used.
             strNum += arrInt[arrNumCh[i] - '0'];
-            strNum += arrUnit[arrNumCh.Length - 1 - i];
+            if (arrNumCh[i] != '0' || (arrNumCh.Length - 1 - i == 4 && (inputNum / 10000) % 10000 != 0))
+            {
+                strNum += arrUnit[arrNumCh.Length - 1 - i];
+            }
+            else if (i + 1 < arrNumCh.Length && arrNumCh[i + 1] != '0')
+            {
+                strNum += "零";
+            }
         }
         // Drops the leading "一" so 12 reads "十二" rather than "一十二".
         if (inputNum >= 10 && inputNum <= 19)
