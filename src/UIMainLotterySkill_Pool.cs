@@ -224,14 +224,14 @@ public class UIMainLotterySkill_Pool : UISubBase
         this.m_kText_FreeTime.gameObject.SetActive(iTime > 0);
         this.m_kText_FreeTime.text = TimerManager.TickToTime(iTime) + "后免费";
 
-        // When the countdown reaches zero the free draw becomes available. The entry is marked
-        // dirty once so the cost turns to free, and m_iRemainDeltaTime is cleared so this only
-        // happens once.
+        // When a countdown reaches zero the free draw becomes available. The entry is marked
+        // dirty once so the cost turns to free, and m_iRemainDeltaTime keeps the last remaining
+        // time so each later countdown is caught too.
         if (this.m_iRemainDeltaTime > 0 && Math.Max(0, this.m_kSkillItem.LastUpdateDiscountTime - TimerManager.Instance.Tick) == 0)
         {
             this.m_bDataDirty = true;
-            this.m_iRemainDeltaTime = 0;
         }
+        this.m_iRemainDeltaTime = iTime;
     }
 
 
