@@ -223,6 +223,7 @@ public class UIMainLotterySkill_Report : UIBase
     /// </summary>
     public void PlayAnim_Resolve()
     {
+        m_bShowSkill = false;
         for (int i = 0; i < m_kResolveSkillCacheList.Count; i++)
         {
             long iLogicId = m_kResolveSkillCacheList[i];
@@ -291,8 +292,8 @@ public class UIMainLotterySkill_Report : UIBase
         //////////////////// 查找带有光效技能并播放开牌动画
         if (kNeedFxCards.Count > 0)
         {
-            // m_bShowSkill stays true until the next Init, so later resolves on this screen are
-            // only cached, not animated.
+            // m_bShowSkill stays true until the reveal closes and calls PlayAnim_Resolve(), so
+            // resolves during the reveal are only cached, not animated.
             m_bShowSkill = true;
             UIManager.Instance.CreateUI<UIMainLotterySkill_Report_Hint>(UI_LAYOUT.Normal, kNeedFxCards,this);
         }
