@@ -16,6 +16,7 @@ public class UIMainSkill : UIBase
     RectTransform m_kContent_WayRoot;
     Dictionary<int, UIMainSkill_SkillItem> m_kUISubKongFuItemDic = new Dictionary<int, UIMainSkill_SkillItem>();
     Dictionary<int, int> m_kSkillIDDic = new Dictionary<int, int>();
+    Dictionary<int, GameObject> m_kSkillCellDic = new Dictionary<int, GameObject>();
     GameObject m_kButtonSectOrWay;
     List<int> m_kSkillList;
     VirtualList m_kVirtualList;
@@ -143,6 +144,7 @@ public class UIMainSkill : UIBase
             kVars.Value.End();
         }
         m_kUISubKongFuItemDic.Clear();
+        m_kSkillCellDic.Clear();
         // OrderBy is a stable sort, so skills with the same quality keep their config order, and a
         // lower quality value comes first. ToDictionary keeps that order only as long as nothing
         // is removed from the dictionary afterwards.
@@ -166,12 +168,24 @@ public class UIMainSkill : UIBase
         // If the ID is missing from the config, kVars stays null, and Start/Refresh on the item
         // will then dereference it.
         Config_Skill.Instance.m_kAllObject.TryGetValue(iID, out kVars);
+        // Wrappers bound to this cell for another skill, or to another cell for this skill, are dropped.
+        foreach (int iOldID in m_kSkillCellDic.Where(p => (p.Value == go) != (p.Key == iID)).Select(p => p.Key).ToList())
+        {
+            UIMainSkill_SkillItem kOld;
+            if (m_kUISubKongFuItemDic.TryGetValue(iOldID, out kOld))
+            {
+                kOld.End();
+                m_kUISubKongFuItemDic.Remove(iOldID);
+            }
+            m_kSkillCellDic.Remove(iOldID);
+        }
         if (!m_kUISubKongFuItemDic.TryGetValue(iID, out kUISubKongFu))
         {
             kUISubKongFu = new UIMainSkill_SkillItem(OnclikSectOrWay);
             kUISubKongFu.Creator(go);
             kUISubKongFu.Start(m_kContent_SkillList.gameObject, kVars, this);
             m_kUISubKongFuItemDic.Add(iID, kUISubKongFu);
+            m_kSkillCellDic[iID] = go;
         }
         else kUISubKongFu.Start(m_kContent_SkillList.gameObject, kVars, this);
     }
