@@ -133,7 +133,7 @@ public class UISubPlayerInformation_AllFightRecord : UISubBase
             m_kCurrentDisRecordList.Add(i);
         }
 
-        // Row scripts are keyed by source index, so they are ended and dropped before the list is
+        // Row scripts are keyed by row object, and they are ended and dropped before the list is
         // rebuilt for a new filter.
         foreach (var item in m_kFightRecordList)
         {
@@ -151,14 +151,14 @@ public class UISubPlayerInformation_AllFightRecord : UISubBase
         // entry 0.
         int i = m_kCurrentDisRecordList[m_kCurrentDisRecordList.Count - index - 1];
         UISubPlayerInformation_Item_FightRecord script = null;
-        // One script per source index, created the first time its row becomes active and then
+        // One script per row object, created the first time that row becomes active and then
         // refilled on later activations.
-        if (!m_kFightRecordList.TryGetValue(i, out script))
+        if (!m_kFightRecordList.TryGetValue(go.GetInstanceID(), out script))
         {
             script = new UISubPlayerInformation_Item_FightRecord();
             script.Creator(go);
             script.Start();
-            m_kFightRecordList.Add(i, script);
+            m_kFightRecordList.Add(go.GetInstanceID(), script);
         }
         ST_ROLE_FIGHT_RECORD_ITEM kRecordItem = m_kAllFightBaseRecordList[i];
         script.SetBaseInfo(kRecordItem);

@@ -12,8 +12,13 @@ namespace UnityEngine
 	{
 		string m_kName;
 		internal bool m_bDestroyed;
+		static int s_iLastInstanceID;
+		readonly int m_iInstanceID = System.Threading.Interlocked.Increment(ref s_iLastInstanceID);
 
 		public virtual string name { get { return m_kName; } set { m_kName = value; } }
+
+		/// <summary>A number that no other object of this run has.</summary>
+		public int GetInstanceID() { return m_iInstanceID; }
 
 		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.m_bDestroyed; }
 		public static implicit operator bool(Object o) { return !IsNull(o); }
