@@ -373,9 +373,11 @@ public class RoleSkillRecordInfo
         // An empty input returns false and leaves the list and both dictionaries untouched.
         if (SkillRecordInfoList.Count == 0) return false;
 
-        // Only the line-up list is cleared here. The sect and way dictionaries keep entries from
-        // earlier Init calls, so counts from a previous record carry over.
+        // The line-up list and both the sect and way dictionaries are cleared here, so counts
+        // from a previous record do not carry over.
         m_kLineUpSkillItemList.Clear();
+        m_kSectFateTakeEffectDict.Clear();
+        m_kWayFateTakeEffectDict.Clear();
         foreach (var item in SkillRecordInfoList)
         {
             SkillRecordInfo kInfo = new SkillRecordInfo(item);
