@@ -175,6 +175,7 @@ public class UISub_Common_DetailSkill : UISubBase
         m_kButton_Last.SetActive(m_iGoIndex > 0);
         m_kButton_Next.SetActive(m_iGoIndex < m_kConfigIdList.Count - 1);
 
+        m_kSkillInfo = null;
         SetBaseInfo(m_kConfigIdList[iIndex]);
         // Config-only entries have no owned item, so the upgrade controls are hidden.
         DisplaySkillDetail_LevelStage(false);
@@ -356,13 +357,13 @@ public class UISub_Common_DetailSkill : UISubBase
         
         EffectManager.Instance.SpawnChildEffect("fx_ui_KapaiLevelUp", m_kKongFuItemRc.Get("Spine_KongFu").transform, 2f);
         // The server already confirmed the change; redraw the owned-state controls and the stats.
-        DisplaySkillDetail_LevelStage(true);
+        DisplaySkillDetail_LevelStage(m_bEnable);
         RefshValues();
     }
 
     private void onEventCallBack_SkillStageUp(long iLogicID, int iStage)
     {
-        DisplaySkillDetail_LevelStage(true);
+        DisplaySkillDetail_LevelStage(m_bEnable);
         RefshValues();
     }
 
