@@ -61,9 +61,9 @@ public class UISub_Common_SkillCard : UISubBase {
 
     public void SetBaseInfo(Protocol.ST_ROLE_SKILL_ITEM kSkillInfo, int iLevel = 3) {
 
-        // A config set earlier wins, so a reused card keeps its old skill unless the field is
-        // cleared; with both config and kSkillInfo null this throws.
-        if(m_kConfig_Skill == null) {
+        // Skill info, when given, reloads the config; without it the config set earlier is kept,
+        // and with both config and kSkillInfo null this throws.
+        if(kSkillInfo != null) {
             m_kConfig_Skill = Config_Skill.Instance.Get(kSkillInfo.ConfigID);
         }
         this.m_kUIObject.transform.localScale = Vector3.one;
