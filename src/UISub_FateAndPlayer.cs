@@ -462,12 +462,17 @@ public class UISub_FateAndPlayer : UISubBase
 
         var retSectNew = new List<int>();
         var retWayNew = new List<int>();
-        // Levels are only compared when effects are requested. Calls with false leave the stored
-        // levels unchanged.
+        // Levels are only compared when effects are requested. Calls with false just store the
+        // shown fighter's levels.
         if (needSpawnEffect)
         {
             retSectNew = CalGatherNewFates(ref m_kSectLevelDic, fightRoleItem.SectFateLevelDict, true);
             retWayNew = CalGatherNewFates(ref m_kWayLevelDic, fightRoleItem.WayFateLevelDict, false);
+        }
+        else
+        {
+            m_kSectLevelDic = fightRoleItem.SectFateLevelDict;
+            m_kWayLevelDic = fightRoleItem.WayFateLevelDict;
         }
 
         //首次进入屏蔽
