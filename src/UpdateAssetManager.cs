@@ -145,7 +145,7 @@ public class UpdateAssetManager
                     yield return null;
                 }
 
-                if (req.isNetworkError)
+                if (req.isNetworkError || req.isHttpError)
                 {
                     Common.LoggerLib.Info(req.error);
                     m_bNeedDownload = true;
