@@ -96,7 +96,7 @@ public static class UserHelper
             }
         }
 
-        if (num < iMinLen)
+        if (num < iMinLen || num > iMaxLen)
         {
             return false;
         }

@@ -26,7 +26,7 @@ public class MainMenuTests
 
     private static Game EnterMainMenu(string kName, int iSpeed = 1)
     {
-        return LogIn(kName, iSpeed).Then(kGame => ClearGuide(kGame, "Hero" + kName));
+        return LogIn(kName, iSpeed).Then(kGame => ClearGuide(kGame, "Sir" + kName));
     }
 
     // Settings' switch account, back to the login screen, and in again with the saved user.
@@ -245,11 +245,11 @@ public class MainMenuTests
         kGame.Do("click UISetting/Button_SwitchAccount", "UILoginUserName/Button_Register");
         kGame.Do("wait 1");
         kGame.Register("ranker02", "UIGuide_Question/Button_DaShen");
-        ClearGuide(kGame, "Heroranker02");
+        ClearGuide(kGame, "Sirranker02");
 
         kGame.Do("click UIMainMenu/Button_RankingList", "UIMainRankList/ViewContent/Item1");
         string kScreen = kGame.Show();
-        Assert.Equal(new[] { "Heroranker01", "Heroranker02" }, Values(kScreen, "UIMainRankList/ViewContent/Item[0-9]/Text_PlayerName"));
+        Assert.Equal(new[] { "Sirranker01", "Sirranker02" }, Values(kScreen, "UIMainRankList/ViewContent/Item[0-9]/Text_PlayerName"));
         Assert.Equal(new[] { "1", "段位：", "初学" }, new[] { "Text_Ranking", "Text_RankLabel", "Text_RankScore" }.Select(k => Value(kScreen, "UIMainRankList/ViewContent/Item0/" + k)));
         Assert.Contains("UIMainRankList/Text_SelfRank: \"我的排名：2\"", kScreen);
         Assert.Contains("UIMainRankList/Text_RankLabel: \"段位：\"", kScreen);
@@ -272,6 +272,10 @@ public class MainMenuTests
         kGame.Do("wait 0.1", "UiMainRename/Button_Enter");
         kGame.Do("tap");
         kGame.Do("type UiMainRename/InputField ab");
+        kGame.Do("click UiMainRename/Button_Enter", "UISubTips_Log/Text");
+        // Thirteen letters weigh one more than a name may: refused as well, once the first tip is gone.
+        kGame.Do("wait 3");
+        kGame.Do("type UiMainRename/InputField Wanderer12345");
         kGame.Do("click UiMainRename/Button_Enter", "UISubTips_Log/Text");
         kGame.Do("type UiMainRename/InputField Wanderer7");
         kGame.Do("click UiMainRename/Button_Enter");
@@ -350,7 +354,7 @@ public class MainMenuTests
         using Game kGame = EnterMainMenu("viewer01");
         kGame.Do("click UIMainMenu/Button_HeadFrame", "UISubPlayerInformation_SelfInformation/Text_PlayerName");
         string kScreen = kGame.Show();
-        Assert.Contains("UISubPlayerInformation_SelfInformation/Text_PlayerName: \"Heroviewer01\"", kScreen);
+        Assert.Contains("UISubPlayerInformation_SelfInformation/Text_PlayerName: \"Sirviewer01\"", kScreen);
         Assert.Matches("UISubPlayerInformation_SelfInformation/Text_PlayerID: \"ID:[0-9]+\"", kScreen);
         Assert.Contains("UISubPlayerInformation_SelfInformation/Text_Level: \"等级: <color=#FFFFFF>1</color>\"", kScreen);
         Assert.Contains("UISubPlayerInformation_SelfInformation/Text_NowRank: \"初学乍练\"", kScreen);
