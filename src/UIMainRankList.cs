@@ -384,7 +384,7 @@ public class UIMainRankList : UIBase
         DB_ROLE_INFO kPlayCharatorInfo = kPlayCharatorList[index];
         UISubRankList_Item kSubItem = null;
         // A new item is made only the first time a role ID is seen; a recycled row that shows the
-        // same ID again reuses the item it already has.
+        // same ID again reuses the item it already has, bound again to that row.
         if (!m_kUISubItemDic.TryGetValue(kPlayCharatorInfo.RoleID, out kSubItem))
         {
             //item不存在
@@ -393,6 +393,11 @@ public class UIMainRankList : UIBase
             kSubItem.Creator(go);
             kSubItem.Start(this);
             m_kUISubItemDic.Add(kPlayCharatorInfo.RoleID, kSubItem);
+        }
+        else if (kSubItem.GetObject() != go)
+        {
+            kSubItem.Creator(go);
+            kSubItem.Start(this);
         }
         //根据当前菜单显示备选界面
         kSubItem.SetBaseInfo(kPlayCharatorInfo,index, m_iRankType);
