@@ -377,7 +377,10 @@ public class MainMenuTests
         kGame.Do("click UIMainMenu/Button_Start", "UIFight");
         kGame.Send("waitfor UIFight_RoleDead/Button_Confirm 150");
         kGame.WaitFor("found UIFight_RoleDead/Button_Confirm", null, 150);
-        kGame.Do("click UIFight_RoleDead/Button_Confirm", "UIAchievementGather");
+        // The pop-up lasts 2 s of the game's clock, which a fight's catch-up may run fast, so the screens are shown in
+        // the frame that finds it.
+        kGame.Send("click UIFight_RoleDead/Button_Confirm");
+        kGame.Send("waitfor UIAchievementGather");
         Assert.Contains("UIAchievementGather/Text_Name: \"初战\"", kGame.Show());
         kGame.Do("wait 0.1", "UIFightAccount/Button_Close");
         kGame.Do("click UIFightAccount/Button_Close", "UIMainMenu/Button_HeadFrame");
