@@ -189,14 +189,14 @@ public class UISubPlayerInformation_SelfInformation : UISubBase
         // Progress inside the stage is computed relative to the current rank's base score. For
         // example, a base of 100, next 200 and score 150 gives 50/100 and a bar width of 60 out of
         // 120.
-        var iScore = Config_ScoreRaceRank.Instance.Get(iNowRank);
-        int iNextRankScore = Config_ScoreRaceRank.Instance.Get(iNowRank + 1)?.iScore ?? Math.Max(iRankScore, iScore.iScore + 1);
-        var sprite = UIManager.Instance.GetImageSprite(iScore.kLargeIcon, "dynui_common");
+        var kRankConfig = Config_ScoreRaceRank.Instance.Get(iNowRank);
+        int iNextRankScore = Config_ScoreRaceRank.Instance.Get(iNowRank + 1)?.iScore ?? Math.Max(iRankScore, kRankConfig.iScore + 1);
+        var sprite = UIManager.Instance.GetImageSprite(kRankConfig.kLargeIcon, "dynui_common");
         m_kRcScript.Get("Image_NowRank").GetComponent<Image>().sprite = sprite;
-        m_kRcScript.Get("Text_NowRank").GetComponent<Text>().text = $"{iScore.kLargeName}";
-        m_kRcScript.Get("Text_NowRankStageExp").GetComponent<Text>().text = $"{iScore.kSmallName}   <color=#FFFFFF>{iRankScore - iScore.iScore}/{iNextRankScore - iScore.iScore}</color>";
-        m_kRcScript.Get("Image_NowRankStageFG").GetComponent<RectTransform>().sizeDelta = new Vector2((float)(iRankScore - iScore.iScore) / (iNextRankScore - iScore.iScore) * 120, 7.5f);
-        sprite = UIManager.Instance.GetImageSprite(iScore.kSmallIcon, "dynui_common");
+        m_kRcScript.Get("Text_NowRank").GetComponent<Text>().text = $"{kRankConfig.kLargeName}";
+        m_kRcScript.Get("Text_NowRankStageExp").GetComponent<Text>().text = $"{kRankConfig.kSmallName}   <color=#FFFFFF>{iRankScore - kRankConfig.iScore}/{iNextRankScore - kRankConfig.iScore}</color>";
+        m_kRcScript.Get("Image_NowRankStageFG").GetComponent<RectTransform>().sizeDelta = new Vector2((float)(iRankScore - kRankConfig.iScore) / (iNextRankScore - kRankConfig.iScore) * 120, 7.5f);
+        sprite = UIManager.Instance.GetImageSprite(kRankConfig.kSmallIcon, "dynui_common");
         // The stage icon is hidden when there is no small-icon sprite.
         m_kRcScript.Get("Image_NowRankStagePic").SetActive(!(sprite == null));
         m_kRcScript.Get("Image_NowRankStagePic").GetComponent<Image>().sprite = sprite;
@@ -204,12 +204,12 @@ public class UISubPlayerInformation_SelfInformation : UISubBase
 
         //--段位
         int iMaxRank = UserManager.Instance.m_kUserAsset.m_kRoleDetailedData.CareerInfo.ScoreRaceMaxRankScore;
-        iScore = Config_ScoreRaceRank.Instance.Get(ScoreRaceHelper.CalScoreRaceRank(iMaxRank));
-        sprite = UIManager.Instance.GetImageSprite(iScore.kLargeIcon, "dynui_common");
+        kRankConfig = Config_ScoreRaceRank.Instance.Get(ScoreRaceHelper.CalScoreRaceRank(iMaxRank));
+        sprite = UIManager.Instance.GetImageSprite(kRankConfig.kLargeIcon, "dynui_common");
         m_kRcScript.Get("Image_TopRankPic").GetComponent<Image>().sprite = sprite;
-        m_kRcScript.Get("Text_TopRankName").GetComponent<Text>().text = iScore.kLargeName;
-        m_kRcScript.Get("Text_TopRankstage").GetComponent<Text>().text = iScore.kSmallName;
-        sprite = UIManager.Instance.GetImageSprite(iScore.kSmallIcon, "dynui_common");
+        m_kRcScript.Get("Text_TopRankName").GetComponent<Text>().text = kRankConfig.kLargeName;
+        m_kRcScript.Get("Text_TopRankstage").GetComponent<Text>().text = kRankConfig.kSmallName;
+        sprite = UIManager.Instance.GetImageSprite(kRankConfig.kSmallIcon, "dynui_common");
         m_kRcScript.Get("Image_TopRankStagePic").GetComponent<Image>().sprite = sprite;
 
         //--对战天数

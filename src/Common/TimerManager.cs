@@ -154,10 +154,10 @@ namespace Common
                 DateTime startTime = TimeZoneInfo.ConvertTime(new DateTime(1, 1, 1, 0, 0, 0, DateTimeKind.Utc), TimeZoneInfo.Local);
                 DateTime kCurrentDateTime = startTime.AddSeconds(Tick / 1000);
 
-                DateTime kCurrentUTC_P_Zero = kCurrentDateTime.Date;
+                DateTime kCurrentDayZero = kCurrentDateTime.Date;
 
                 // One day is 86400000 ms.
-                long iZeroTick = (long)kCurrentUTC_P_Zero.Ticks / 10000 + (long)1 * 24 * 60 * 60 * 1000;
+                long iZeroTick = kCurrentDayZero.Ticks / 10000 + (long)1 * 24 * 60 * 60 * 1000;
                 return iZeroTick;
             }
         }
