@@ -102,7 +102,7 @@ public class Config_SkillAction
 		{ 40073, new Config_SkillAction_Object(new object[]{ (40073), 2, 2500, (0), 1, 8, (2), 9, (0), (0), (0), (0), (null), new System.Collections.Generic.List<System.Int32>{ 40073, 40074 },  null}) },
 		{ 50011, new Config_SkillAction_Object(new object[]{ 50011, 2, 3000, 0, 2, 6, 2, 4, 1, 2400, 0, 0, null, new System.Collections.Generic.List<System.Int32>{ 50011 }, null}) },
 		{ 50012, new Config_SkillAction_Object(new object[]{ 50012, 2, 3000, 0, 2, 6, 2, 4, 1, 9500, 0, 0, null, new System.Collections.Generic.List<System.Int32>{ 50012 }, null}) },
-		{ 50013, new Config_SkillAction_Object(new object[]{ 50013, 2, 3000, 0, 2, 6, 2, 4, 1, 1888, 0, 0, null, new System.Collections.Generic.List<System.Int32>{ 50013 }, null}) },
+		{ 50013, new Config_SkillAction_Object(new object[]{ 50013, 2, 3000, 0, 2, 6, 2, 4, 1, 18800, 0, 0, null, new System.Collections.Generic.List<System.Int32>{ 50013 }, null}) },
 		{ 50021, new Config_SkillAction_Object(new object[]{ 50021, 3, 3500, 0, 2, 2, 2, 4, 1, 4200, 0, 0, null, new System.Collections.Generic.List<System.Int32>{ 50021 }, null}) },
 		{ 50022, new Config_SkillAction_Object(new object[]{ 50022, 3, 3500, 0, 2, 2, 2, 4, 1, 17100, 0, 0, null, new System.Collections.Generic.List<System.Int32>{ 50021 }, null}) },
 		{ 50023, new Config_SkillAction_Object(new object[]{ 50023, 3, 3500, 0, 2, 2, 2, 4, 1, 34200, 0, 0, null, new System.Collections.Generic.List<System.Int32>{ 50021 }, null}) },
