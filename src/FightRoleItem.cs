@@ -1148,6 +1148,8 @@ public class FightRoleItem
         }
         else if (kSourcePoint.m_kSkillPos != FIGHT_SKILL_POS.Bench && kTargetPoint.m_kSkillPos == FIGHT_SKILL_POS.Bench)
         {
+            CalculationLineDownSkill(kSourcePoint.m_kSkillItem.m_kSkillObject);
+
             if (kTargetPoint.m_kSkillItem == null)
             {
                 m_iCurrentLineUpCount--;
@@ -1156,8 +1158,6 @@ public class FightRoleItem
             {
                 CalculationLineUpSkill(kTargetPoint.m_kSkillItem.m_kSkillObject);
             }
-
-            CalculationLineDownSkill(kSourcePoint.m_kSkillItem.m_kSkillObject);
         }
 
 

@@ -142,6 +142,24 @@ public class FightTests
         Assert.Equal(iCoin + iSell, kItem.m_iCoin);
     }
 
+    // Swapping a line-up card with a bench copy of the same card (battle 4004, seed 2: the shop holds 6001 twice)
+    // brings the copy onto the line-up with the card's fates still counted.
+    [Fact]
+    public void ASwapWithABenchCopyKeepsTheCardsFates()
+    {
+        Role kRole = NewPlayer();
+        FightRoom kRoom = NewFightInReady(kRole, 2);
+        FightRoleItem kItem = kRoom.m_kFightInstance.m_kRoleItemDict[kRole.m_iRoleID];
+        Assert.True(kRoom.ExecutePaySkillItem(kRole, 1));
+        Assert.True(kRoom.ExecutePaySkillItem(kRole, 4));
+        Assert.True(kRoom.ExecuteUpdateSkillPos(kRole, 9, 0));
+        Config_Skill_Object kSkill = kItem.m_kRoleSkillPointList[10].m_kSkillItem.m_kSkillObject;
+        Assert.Equal(kSkill.iID, kItem.m_kRoleSkillPointList[0].m_kSkillItem.m_iConfigID);
+        Assert.True(kRoom.ExecuteUpdateSkillPos(kRole, 0, 10));
+        Assert.Contains(kSkill.iID, kItem.m_kSectFateTakeEffectDict[kSkill.iSect]);
+        Assert.Contains(kSkill.iID, kItem.m_kWayFateTakeEffectDict[kSkill.iWay]);
+    }
+
     // What the client does with the server's messages: before each phase change it draws from its own fight Random
     // and compares with NextRandomSeed; the actions are applied in arrival order. Returns the client's fight, with
     // the round of the first mismatch (0 when every check passes).
