@@ -472,10 +472,10 @@ public class Config_SkillEffect
 		// 昆仑加点 20220510
 		m_kAllObject.Add(4200001, new Config_SkillEffect_Object(new object[]{4200001,"内功攻击提高","内功攻击提高5%",104,1,null,2,10000,8,1,8,2,9,500,null,0}));
 		// The amount is at element 13 and is scaled by 10000. For example, 300 stands for 3%.
-		m_kAllObject.Add(4200002, new Config_SkillEffect_Object(new object[]{4200002,"内功防御增加","内功防御增加5%",108,1,null,2,10000,8,1,40,2,9,300,null,0}));
+		m_kAllObject.Add(4200002, new Config_SkillEffect_Object(new object[]{4200002,"内功防御增加","内功防御增加3%",108,1,null,2,10000,8,1,40,2,9,300,null,0}));
 		// Element 3 holds the type code (106 here). Element 13 holds the amount (200 here), read
 		// on the same 10000 scale as the other percentage rows.
-		m_kAllObject.Add(4200003, new Config_SkillEffect_Object(new object[]{4200003,"内功防御增加","内功防御增加5%",106,1,null,2,10000,8,1,40,2,9,200,null,0}));
+		m_kAllObject.Add(4200003, new Config_SkillEffect_Object(new object[]{4200003,"招式防御增加","招式防御增加2%",106,1,null,2,10000,8,1,40,2,9,200,null,0}));
 		// Element 10 here is 45, unlike the 40 used by the Wudang defence rows. The amount is 30
 		// flat points.
 		m_kAllObject.Add(4200004, new Config_SkillEffect_Object(new object[]{4200004,"内功防御增加","内功防御增加30点",107,1,null,2,10000,8,1,45,2,9,30,null,0}));
