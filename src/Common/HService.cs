@@ -41,15 +41,15 @@ namespace Common
         /// </summary>
         public override void Dispose()
         {
-            if (this.acceptor == null)
-            {
-                return;
-            }
-
             foreach (long id in idChannels.Keys.ToArray())
             {
                 HChannel channel = idChannels[id];
                 channel.Dispose();
+            }
+
+            if (this.acceptor == null)
+            {
+                return;
             }
 
             acceptor.Stop();
