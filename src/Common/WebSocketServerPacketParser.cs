@@ -139,20 +139,14 @@ namespace Common
                             var fin = ((b & 0x80) == 0x80);
                             if (!fin)
                             {
-                                LoggerLib.Error("Client provides for message framing in data transfer");
-
-                                Condition = true;
-                                break;
+                                throw new Exception("Client provides for message framing in data transfer");
                             }
 
                             // 是否有Mask
                             var mask = (packet.Bytes[1] & 0x80) == 0x80;
                             if (!mask)
                             {
-                                LoggerLib.Error("Client msg have not mask");
-
-                                Condition = true;
-                                break;
+                                throw new Exception("Client msg have not mask");
                             }
 
                             payload_len = packet.Bytes[1] & 127;
