@@ -103,6 +103,11 @@ namespace Common
 
         private int masks_size = 4;
 
+        /// <summary>
+        /// 当前帧的操作代码
+        /// </summary>
+        private int opcode;
+
         public WebSocketServerPacketParser(Circularbuffer buffer)
         {
             this.buffer = buffer;
@@ -137,6 +142,7 @@ namespace Common
                             // 读取头部前2位，确定FIN、OPCODE、MASK是否符合要求
                             var b = packet.Bytes[0];
                             var fin = ((b & 0x80) == 0x80);
+                            opcode = b & 0x0F;
                             if (!fin)
                             {
                                 throw new Exception("Client provides for message framing in data transfer");
@@ -265,6 +271,13 @@ namespace Common
 
                             // 从缓冲区读取数据
                             buffer.RecvFrom(packet.Bytes, payload_len);
+
+                            // 控制帧(关闭、ping、pong)不是消息，读完即丢弃
+                            if ((opcode & 0x08) == 0x08)
+                            {
+                                state = ParserState.PacketSize;
+                                break;
+                            }
 
                             MiscHelper.Mask(masks, packet.Bytes, payload_len);
                             // 从packet接收数据体
